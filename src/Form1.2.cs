@@ -513,7 +513,7 @@ namespace C64VideoEditor
                 // form's handle exists.
                 Thread.Sleep(100);
                 forceAnotherUpdate = false;
-                float brightness = imageInfo.frameList[editingParamIndex].parameters.brightness;
+                brightness = imageInfo.frameList[editingParamIndex].parameters.brightness;
                 processPETSCIIThread(imageInfo, brightness);
             }
 

@@ -801,6 +801,7 @@ namespace C64VideoEditor
             selectedC64ColourButton = colorButtons[1];
             //set up the thread to flash the selected colour button around the c64 colours
             c64ColorButtonThread=new System.Threading.Thread(()=>{flashC64ColourButtonThread();});
+            c64ColorButtonThread.IsBackground = true;
             c64ColorButtonThread.Start();
         }
         private void SelectedAreaMouseDown(object sender, MouseEventArgs e)
@@ -855,6 +856,7 @@ namespace C64VideoEditor
                     flashButtonThread(src);
                 }
                 );
+                selectedButtonThread.IsBackground = true;
                 selectedButtonThread.Start();
             }
             else selectedButton = null;

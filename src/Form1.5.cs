@@ -183,6 +183,7 @@ namespace C64VideoEditor
                 selectRemapColourButton = clickedButton;
 
                 selectRemapColourButtonThread = new Thread(() => flashButtonThread(clickedButton));
+                selectRemapColourButtonThread.IsBackground = true;
                 selectRemapColourButtonThread.Start();
                 return;
             }
