@@ -1119,7 +1119,7 @@ namespace C64VideoEditor
 
             if (x + w > 320)
             {
-                w = 320 - imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.selectRegion.X;
+                w = 320 - x;
             }
             else if (x < 0)
             {
@@ -1129,7 +1129,7 @@ namespace C64VideoEditor
 
             if (y + h > 200)
             {
-                h = 200 - imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.selectRegion.Y;
+                h = 200 - y;
             }
             else if (y < 0)
             {

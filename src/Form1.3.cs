@@ -948,9 +948,9 @@ namespace C64VideoEditor
                 stopSelectButtonThread();
                 selectColorIndex = (int)selectedButton.Tag;
                 colorCheckButtons[selectColorIndex].BackColor = c64RGBArray[t];
-                imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.paletteTargetColoursR[t]=c64RGBArray[t].R;
-                imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.paletteTargetColoursG[t]=c64RGBArray[t].G;
-                imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.paletteTargetColoursB[t]=c64RGBArray[t].B;
+                imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.paletteTargetColoursR[selectColorIndex]=c64RGBArray[t].R;
+                imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.paletteTargetColoursG[selectColorIndex]=c64RGBArray[t].G;
+                imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.paletteTargetColoursB[selectColorIndex]=c64RGBArray[t].B;
                 selectedButton = null;
             }
             else

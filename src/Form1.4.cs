@@ -544,7 +544,6 @@ namespace C64VideoEditor
             if (e.KeyCode == Keys.C && e.Control)
             {
                 copyFinalToClipboard();
-                return;
             }
 
             // Shift pressed on its own only changes later letter keys, so it must not type a space
@@ -589,7 +588,7 @@ namespace C64VideoEditor
                 char k = (char)e.KeyCode;
 
 
-                if (Control.ModifierKeys == Keys.Control && k == 99)//ctrl-c
+                if (e.KeyCode == Keys.C && e.Control)//ctrl-c
                 {
                     charToDraw = finalImageInfo.json.charIndexArray[finalCursorX][finalCursorY];
                     int colorIndexToUse = finalImageInfo.json.charColorIndexArray[finalCursorX][finalCursorY];
@@ -949,11 +948,7 @@ namespace C64VideoEditor
                 else
                 {
                     //copy the previous frame data and use it for this frame.
-                    if (editingParamIndex != 0)
-                    {
-                        imInfo.addFrame(imInfo.frameList[editingParamIndex]);
-                        addFrame(false);
-                    }
+                    addFrame(false);
                 }
                 imInfo.frameList[editingParamIndex].addParameters(jsonProject.imageInfoList[i]);
 

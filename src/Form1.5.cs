@@ -243,6 +243,7 @@ namespace C64VideoEditor
             for (int i = 0; i < 16; i++)
             {
                 colorRemapDestButtons[i].BackColor = colorRemapButtons[remapColorArray[i]].BackColor;
+                colorRemapDestButtons[i].Tag = remapColorArray[i];
             }
         }
 
@@ -285,7 +286,9 @@ namespace C64VideoEditor
             // set the border / background
 
             buttonBackgroundColour.BackColor = c64RGBArray[p.backgroundColorIndex];
+            buttonBackgroundColour.Tag = p.backgroundColorIndex;
             buttonBorder.BackColor = c64RGBArray[p.borderColorIndex];
+            buttonBorder.Tag = p.borderColorIndex;
 
         }
 
@@ -330,7 +333,7 @@ namespace C64VideoEditor
                 // Clearing or setting the clipboard throws while another window holds it open. The
                 // catch then looks up that window's title.
                 Clipboard.Clear();
-                Clipboard.SetDataObject((Bitmap)finalPictureBox.Image);
+                Clipboard.SetImage(finalPictureBox.Image);
             }
             catch (Exception e)
             {

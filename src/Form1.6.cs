@@ -102,6 +102,7 @@ namespace C64VideoEditor
             this.exportAsC64PRGToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportAsPETSCIICToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportAsBitmapToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exportAsPETToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.editToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.copyFinalImageToClipboardToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.experimentalPLUS4PaletteToggleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -1232,7 +1233,8 @@ namespace C64VideoEditor
                 this.exportAsPETSCIIColaToolStripMenuItem,
                 this.exportAsC64PRGToolStripMenuItem,
                 this.exportAsPETSCIICToolStripMenuItem,
-                this.exportAsBitmapToolStripMenuItem});
+                this.exportAsBitmapToolStripMenuItem,
+                this.exportAsPETToolStripMenuItem});
             this.exportFinalImageToolStripMenuItem.Name = "exportFinalImageToolStripMenuItem";
             this.exportFinalImageToolStripMenuItem.Size = new System.Drawing.Size(150, 22);
             this.exportFinalImageToolStripMenuItem.Text = "Export PETSCII";
@@ -1260,6 +1262,12 @@ namespace C64VideoEditor
             this.exportAsBitmapToolStripMenuItem.Size = new System.Drawing.Size(191, 22);
             this.exportAsBitmapToolStripMenuItem.Text = "Export as Bitmap";
             this.exportAsBitmapToolStripMenuItem.Click += new System.EventHandler(this.exportAsBitmapToolStripMenuItem_Click);
+
+            // exportAsPETToolStripMenuItem
+            this.exportAsPETToolStripMenuItem.Name = "exportAsPETToolStripMenuItem";
+            this.exportAsPETToolStripMenuItem.Size = new System.Drawing.Size(191, 22);
+            this.exportAsPETToolStripMenuItem.Text = "Export as PET";
+            this.exportAsPETToolStripMenuItem.Click += new System.EventHandler(this.exportAsPETToolStripMenuItem_Click);
 
             // editToolStripMenuItem1
             this.editToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {

@@ -265,6 +265,7 @@ namespace C64VideoEditor
         private ToolStripMenuItem exportAsC64PRGToolStripMenuItem;
         private ToolStripMenuItem exportAsPETSCIICToolStripMenuItem;
         private ToolStripMenuItem exportAsBitmapToolStripMenuItem;
+        private ToolStripMenuItem exportAsPETToolStripMenuItem;
         private CheckBox checkBox1;
         private ToolStripMenuItem experimentalPLUS4PaletteToggleToolStripMenuItem;
         private Label plus4Label;

@@ -1,0 +1,306 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+
+namespace C64VideoEditor.Tests
+{
+    public class ConversionTests : FormFixture
+    {
+        [Fact]
+        public void openImageFitsPictureAndConvertsItsCells()
+        {
+            // 640x400 is fitted by half: white covers cells 0-9 x 0-5, red cells 20-39 x 13-24.
+            openPicture(640, 400, new Rectangle(0, 0, 160, 100), white, new Rectangle(320, 200, 320, 200), red);
+
+            Assert.Equal(2, form.imageInfo.Count);
+            Assert.Equal("Image:2/2", control<Label>("imageNumber").Text);
+            Assert.Equal(new Size(320, 200), form.imageInfo[1].image.Size);
+            Assert.Equal(160, current.charIndexArray[2][2]);
+            Assert.Equal(1, current.charColorIndexArray[2][2]);
+            Assert.NotEqual(32, current.charIndexArray[30][20]);
+            Assert.Equal(2, current.charColorIndexArray[30][20]);
+            Assert.Equal(32, current.charIndexArray[30][5]);
+            Assert.NotNull(control<PictureBox>("CharScreenPicture").Image);
+        }
+
+        [Fact]
+        public void tallPictureIsFittedToHeightAndPaddedWithGreyOfItsCorner()
+        {
+            // 200x400 is fitted by half to 100x200: green covers cells 3-9 x 6-18.
+            Color lightGrey = Color.FromArgb(178, 178, 178);
+            Color lightGreen = Color.FromArgb(152, 255, 152);
+            openPicture(200, 400, new Rectangle(0, 0, 200, 400), lightGrey, new Rectangle(50, 100, 100, 200), lightGreen);
+
+            Assert.Equal(lightGreen.ToArgb(), ((Bitmap)form.imageInfo[1].image).GetPixel(50, 100).ToArgb());
+            Assert.Equal(lightGrey.ToArgb(), ((Bitmap)form.imageInfo[1].image).GetPixel(250, 100).ToArgb());
+            Assert.Equal(13, current.charColorIndexArray[5][10]);
+            Assert.Equal(15, current.charColorIndexArray[30][10]);
+        }
+
+        [Fact]
+        public void selectingRegionConvertsThatRegionScaled()
+        {
+            openPicture(320, 200, new Rectangle(0, 0, 160, 200), white);
+            Assert.Equal(32, current.charIndexArray[35][10]);
+
+            PictureBox box = control<PictureBox>("selectImagePictureBox");
+            call("selectImagePictureBox_MouseDown", box, mouse(MouseButtons.Left, 0, 0));
+            call("selectImagePictureBox_MouseMove", box, mouse(MouseButtons.Left, 160, 200));
+            call("selectImagePictureBox_MouseUp", box, mouse(MouseButtons.Left, 160, 200));
+
+            Assert.Equal(new Rectangle(0, 0, 160, 200), current.selectRegion);
+            Assert.Equal(white.ToArgb(), ((Bitmap)form.imageInfo[1].frameList[0].selectedImage).GetPixel(300, 100).ToArgb());
+            Assert.Equal(160, current.charIndexArray[35][10]);
+        }
+
+        [Fact]
+        public void dragPastThePictureEdgeStaysInsideIt()
+        {
+            openPicture(320, 200);
+            PictureBox box = control<PictureBox>("selectImagePictureBox");
+            call("selectImagePictureBox_MouseDown", box, mouse(MouseButtons.Left, 300, 100));
+            call("selectImagePictureBox_MouseMove", box, mouse(MouseButtons.Left, 330, 230));
+
+            Assert.Equal(new Rectangle(300, 100, 20, 100), current.selectRegion);
+        }
+
+        [Fact]
+        public void aliasChangesTheGlyphMatchedToALoneDot()
+        {
+            openPicture(320, 200, new Rectangle(83, 83, 2, 2), white);
+            TextBox alias = control<TextBox>("textBox1");
+            alias.Text = "0";
+            call("textbox1_KeyDown", alias, new KeyEventArgs(Keys.D0));
+            int sharp = current.charIndexArray[10][10];
+
+            alias.Text = "1.7";
+            call("textbox1_KeyDown", alias, new KeyEventArgs(Keys.D7));
+
+            Assert.Equal(10000, control<TrackBar>("trackBar2").Value);
+            Assert.Equal(1.7f, current.antialiasAmount);
+            Assert.NotEqual(sharp, current.charIndexArray[10][10]);
+        }
+
+        [Fact]
+        public void brightnessIsStoredSquaredAndZeroLeavesEveryCellEmpty()
+        {
+            openPicture(320, 200, new Rectangle(0, 0, 320, 200), white);
+            TextBox brightness = control<TextBox>("textBox2");
+            brightness.Text = "0.5";
+            call("textbox2_KeyDown", brightness, new KeyEventArgs(Keys.D5));
+            Assert.Equal(0.25f, current.brightness);
+            Assert.Equal(5000, control<TrackBar>("trackBarBrightness").Value);
+            Assert.Equal(160, current.charIndexArray[20][12]);
+
+            control<TrackBar>("trackBarBrightness").Value = 0;
+            call("trackBarBrightness_Scroll", form, EventArgs.Empty);
+
+            Assert.Equal(0f, current.brightness);
+            Assert.Equal(32, current.charIndexArray[20][12]);
+        }
+
+        [Fact]
+        public void colourWeightsScaleTheChannelsBeforeMatching()
+        {
+            openPicture(320, 200, new Rectangle(0, 0, 320, 200), Color.FromArgb(255, 0, 0));
+            Assert.NotEqual(32, current.charIndexArray[20][12]);
+
+            control<TextBox>("textBoxRedChannel").Text = "0";
+            pump();
+            Assert.Equal(0f, current.weightR);
+            Assert.Equal(32, current.charIndexArray[20][12]);
+
+            control<TextBox>("textBoxRedChannel").Text = "1";
+            TextBox weight = control<TextBox>("textBox3");
+            weight.Text = "3";
+            call("textBox3_KeyUp", weight, new KeyEventArgs(Keys.D3));
+            Assert.Equal(2f, current.weightBrightness);
+            Assert.Equal(10000, control<TrackBar>("trackBarBright2").Value);
+
+            control<TrackBar>("trackBarBright2").Value = 0;
+            call("trackBarBright2_Scroll", control<TrackBar>("trackBarBright2"), EventArgs.Empty);
+            Assert.Equal(32, current.charIndexArray[20][12]);
+        }
+
+        [Fact]
+        public void rgbToHsvChoosesTheColourDistance()
+        {
+            openPicture(320, 200);
+            Color darkRed = Color.FromArgb(128, 0, 0);
+            Assert.Equal(8, form.findClosestColour(darkRed));
+
+            control<CheckBox>("checkBoxRGBToHSV").Checked = false;
+            pump();
+
+            Assert.False(current.HSVToRGBFlag);
+            Assert.Equal(9, form.findClosestColour(darkRed));
+            Assert.Equal(0, form.findClosestColour(Color.FromArgb(29, 29, 29)));
+        }
+
+        [Fact]
+        public void singleColourPaintsEveryCellInTheChosenColour()
+        {
+            openPicture(320, 200, new Rectangle(0, 0, 160, 200), white, new Rectangle(160, 0, 160, 200), red);
+            call("selectC64Colour", buttons("colorButtons")[5], mouse(MouseButtons.Left, 1, 1));
+
+            control<CheckBox>("checkBoxSingleColour").Checked = true;
+            pump();
+
+            Assert.True(current.singleColourEnabled);
+            Assert.Equal(5, current.charColorIndexArray[5][5]);
+            Assert.Equal(5, current.charColorIndexArray[35][20]);
+        }
+
+        [Fact]
+        public void lowerCaseSwitchesTheCharacterSet()
+        {
+            openPicture(320, 200);
+            Image upperGrid = control<PictureBox>("pictureBoxC64CharSet").Image;
+
+            control<CheckBox>("charsetCheckbox").Checked = true;
+            pump();
+
+            Assert.True(current.useLowerCaseFlag);
+            Assert.Same(form.c64charset_lowercase, form.c64CharSet);
+            Assert.NotSame(upperGrid, control<PictureBox>("pictureBoxC64CharSet").Image);
+        }
+
+        [Fact]
+        public void offsetsShiftTheScreenAndIgnoreValuesPastIt()
+        {
+            openPicture(320, 200, new Rectangle(0, 0, 80, 48), white);
+            control<MaskedTextBox>("maskedTextBox1").Text = "05";
+            control<MaskedTextBox>("maskedTextBox2").Text = "02";
+            pump();
+
+            Assert.Equal(32, current.charIndexArray[2][2]);
+            Assert.Equal(160, current.charIndexArray[12][6]);
+
+            control<MaskedTextBox>("maskedTextBox1").Text = "45";
+            pump();
+            Assert.Equal(5u, current.xDisplayOffset);
+        }
+
+        [Fact]
+        public void backgroundColourCellsCountAsEmpty()
+        {
+            openPicture(320, 200, new Rectangle(0, 0, 160, 200), red);
+            Assert.NotEqual(32, current.charIndexArray[5][5]);
+
+            call("buttonBackgroundColour_Click", form, EventArgs.Empty);
+            call("selectC64Colour", buttons("colorButtons")[2], mouse(MouseButtons.Left, 1, 1));
+
+            Assert.Equal(2, current.backgroundColorIndex);
+            Assert.Equal(2, control<Button>("buttonBackgroundColour").Tag);
+            Assert.Equal(32, current.charIndexArray[5][5]);
+        }
+
+        [Fact]
+        public void paletteTargetsTakeAColourFromTheImageOrTheC64Colours()
+        {
+            Color brick = Color.FromArgb(200, 100, 50);
+            openPicture(320, 200, new Rectangle(0, 0, 320, 200), brick);
+            // Pixel 0,0 gets no dither error from its neighbours, so it shows the match itself.
+            Assert.Equal(8, get<int[,]>("c64ColorIndexArray")[0, 0]);
+
+            Button[] targets = buttons("colorCheckButtons");
+            call("selectRGB", targets[5], mouse(MouseButtons.Left, 1, 1));
+            call("SelectedAreaMouseDown", form, mouse(MouseButtons.Left, 100, 100));
+
+            Assert.Equal(brick.ToArgb(), targets[5].BackColor.ToArgb());
+            Assert.Equal(brick.R, current.paletteTargetColoursR[5]);
+            Assert.Equal(5, get<int[,]>("c64ColorIndexArray")[0, 0]);
+
+            call("selectRGB", targets[3], mouse(MouseButtons.Left, 1, 1));
+            call("selectC64Colour", buttons("colorButtons")[7], mouse(MouseButtons.Left, 1, 1));
+            Assert.Equal(Form1.c64RGBArray[7].ToArgb(), targets[3].BackColor.ToArgb());
+            Assert.Equal(Form1.c64RGBArray[7].G, current.paletteTargetColoursG[3]);
+        }
+
+        [Fact]
+        public void rightClickDisablesAColourUntilTheNextRightClick()
+        {
+            openPicture(320, 200, new Rectangle(0, 0, 320, 200), red);
+            Button redButton = buttons("colorButtons")[2];
+
+            call("selectC64Colour_CheckForDisable", redButton, mouse(MouseButtons.Right, 1, 1));
+            call("buttonDither_Click", form, EventArgs.Empty);
+            Assert.Equal("X", redButton.Text);
+            Assert.NotEqual(2, current.charColorIndexArray[10][10]);
+
+            call("selectRGB_CheckForDisableColour", buttons("colorCheckButtons")[2], mouse(MouseButtons.Right, 1, 1));
+            call("buttonDither_Click", form, EventArgs.Empty);
+            Assert.Equal("2", redButton.Text);
+            Assert.Equal(2, current.charColorIndexArray[10][10]);
+        }
+
+        [Fact]
+        public void remapChangesAColourUntilReset()
+        {
+            openPicture(320, 200, new Rectangle(0, 0, 320, 200), red);
+            Button[] remap = buttons("colorRemapButtons");
+
+            call("selectRemapColour", remap[2], mouse(MouseButtons.Left, 1, 1));
+            call("selectRemapColour", remap[5], mouse(MouseButtons.Left, 1, 1));
+            Assert.Equal(5, current.colorRemapIndexArray[2]);
+            Assert.Equal(5, current.charColorIndexArray[10][10]);
+
+            call("button4_Click_1", form, EventArgs.Empty);
+            Assert.Equal(2, current.colorRemapIndexArray[2]);
+            Assert.Equal(2, current.charColorIndexArray[10][10]);
+        }
+
+        [Fact]
+        public void remapFollowsTheFrameBeingEdited()
+        {
+            openPicture(320, 200, new Rectangle(0, 0, 320, 200), red);
+            Button[] remap = buttons("colorRemapButtons");
+            call("selectRemapColour", remap[2], mouse(MouseButtons.Left, 1, 1));
+            call("selectRemapColour", remap[5], mouse(MouseButtons.Left, 1, 1));
+
+            call("addFrameToolStripMenuItem_Click", form, EventArgs.Empty);
+
+            Assert.Equal(2, current.colorRemapIndexArray[2]);
+            Assert.Equal(2, current.charColorIndexArray[10][10]);
+        }
+
+        [Fact]
+        public void disabledCharactersAreNotMatched()
+        {
+            openPicture(320, 200, new Rectangle(0, 0, 320, 200), white);
+            PictureBox grid = control<PictureBox>("pictureBoxC64CharSet");
+            control<RadioButton>("radioButtonEnableChar").Checked = true;
+            int cell = grid.Width / 16;
+
+            call("c64Charset_MouseDown", grid, mouse(MouseButtons.Left, 0 * cell + 2, 10 * cell + 2));
+            call("buttonDither_Click", form, EventArgs.Empty);
+            Assert.False(form.charsetList[1][160].enabled);
+            Assert.Equal(224, current.charIndexArray[10][10]);
+
+            call("button1_Click", form, EventArgs.Empty);
+            Assert.Equal(0, current.charIndexArray[10][10]);
+
+            call("button2_Click", form, EventArgs.Empty);
+            Assert.Equal(160, current.charIndexArray[10][10]);
+        }
+
+        [Fact]
+        public void plus4PaletteConvertsToTedHuesAndExportsLuminanceAndHue()
+        {
+            openPicture(320, 200, new Rectangle(0, 0, 320, 200), Color.FromArgb(0, 200, 0));
+
+            call("experimentalPLUS4PaletteToggleToolStripMenuItem_Click", form, EventArgs.Empty);
+
+            Assert.True(form.usePlus4Palette);
+            Assert.True(control<Label>("plus4Label").Visible);
+            Assert.False(buttons("colorButtons")[0].Visible);
+            int colour = current.charColorIndexArray[10][10];
+            Assert.Equal(5, colour / 16);
+            Assert.Equal(colour, final.charColorIndexArray[10][10]);
+            string[] lines = form.createPETSCII_C().Split('\n');
+            Assert.Equal(((colour & 15) << 4 | colour >> 4).ToString(), lines[2 + 25 + 10].Split(',')[10]);
+            Assert.EndsWith("PLUS4 upper", lines[53]);
+        }
+    }
+}
