@@ -14,14 +14,14 @@ namespace C64VideoEditor.Tests
             openPicture(640, 400, new Rectangle(0, 0, 160, 100), white, new Rectangle(320, 200, 320, 200), red);
 
             Assert.Equal(2, form.imageInfo.Count);
-            Assert.Equal("Image:2/2", control<Label>("imageNumber").Text);
+            Assert.Equal("Image:2/2", get<Label>("imageNumber").Text);
             Assert.Equal(new Size(320, 200), form.imageInfo[1].image.Size);
             Assert.Equal(160, current.charIndexArray[2][2]);
             Assert.Equal(1, current.charColorIndexArray[2][2]);
             Assert.NotEqual(32, current.charIndexArray[30][20]);
             Assert.Equal(2, current.charColorIndexArray[30][20]);
             Assert.Equal(32, current.charIndexArray[30][5]);
-            Assert.NotNull(control<PictureBox>("CharScreenPicture").Image);
+            Assert.NotNull(get<PictureBox>("CharScreenPicture").Image);
         }
 
         [Fact]
@@ -44,7 +44,7 @@ namespace C64VideoEditor.Tests
             openPicture(320, 200, new Rectangle(0, 0, 160, 200), white);
             Assert.Equal(32, current.charIndexArray[35][10]);
 
-            PictureBox box = control<PictureBox>("selectImagePictureBox");
+            PictureBox box = get<PictureBox>("selectImagePictureBox");
             call("selectImagePictureBox_MouseDown", box, mouse(MouseButtons.Left, 0, 0));
             call("selectImagePictureBox_MouseMove", box, mouse(MouseButtons.Left, 160, 200));
             call("selectImagePictureBox_MouseUp", box, mouse(MouseButtons.Left, 160, 200));
@@ -58,7 +58,7 @@ namespace C64VideoEditor.Tests
         public void dragPastThePictureEdgeStaysInsideIt()
         {
             openPicture(320, 200);
-            PictureBox box = control<PictureBox>("selectImagePictureBox");
+            PictureBox box = get<PictureBox>("selectImagePictureBox");
             call("selectImagePictureBox_MouseDown", box, mouse(MouseButtons.Left, 300, 100));
             call("selectImagePictureBox_MouseMove", box, mouse(MouseButtons.Left, 330, 230));
 
@@ -69,7 +69,7 @@ namespace C64VideoEditor.Tests
         public void aliasChangesTheGlyphMatchedToALoneDot()
         {
             openPicture(320, 200, new Rectangle(83, 83, 2, 2), white);
-            TextBox alias = control<TextBox>("textBox1");
+            TextBox alias = get<TextBox>("textBox1");
             alias.Text = "0";
             call("textbox1_KeyDown", alias, new KeyEventArgs(Keys.D0));
             int sharp = current.charIndexArray[10][10];
@@ -77,7 +77,7 @@ namespace C64VideoEditor.Tests
             alias.Text = "1.7";
             call("textbox1_KeyDown", alias, new KeyEventArgs(Keys.D7));
 
-            Assert.Equal(10000, control<TrackBar>("trackBar2").Value);
+            Assert.Equal(10000, get<TrackBar>("trackBar2").Value);
             Assert.Equal(1.7f, current.antialiasAmount);
             Assert.NotEqual(sharp, current.charIndexArray[10][10]);
         }
@@ -86,14 +86,14 @@ namespace C64VideoEditor.Tests
         public void brightnessIsStoredSquaredAndZeroLeavesEveryCellEmpty()
         {
             openPicture(320, 200, new Rectangle(0, 0, 320, 200), white);
-            TextBox brightness = control<TextBox>("textBox2");
+            TextBox brightness = get<TextBox>("textBox2");
             brightness.Text = "0.5";
             call("textbox2_KeyDown", brightness, new KeyEventArgs(Keys.D5));
             Assert.Equal(0.25f, current.brightness);
-            Assert.Equal(5000, control<TrackBar>("trackBarBrightness").Value);
+            Assert.Equal(5000, get<TrackBar>("trackBarBrightness").Value);
             Assert.Equal(160, current.charIndexArray[20][12]);
 
-            control<TrackBar>("trackBarBrightness").Value = 0;
+            get<TrackBar>("trackBarBrightness").Value = 0;
             call("trackBarBrightness_Scroll", form, EventArgs.Empty);
 
             Assert.Equal(0f, current.brightness);
@@ -106,20 +106,20 @@ namespace C64VideoEditor.Tests
             openPicture(320, 200, new Rectangle(0, 0, 320, 200), Color.FromArgb(255, 0, 0));
             Assert.NotEqual(32, current.charIndexArray[20][12]);
 
-            control<TextBox>("textBoxRedChannel").Text = "0";
+            get<TextBox>("textBoxRedChannel").Text = "0";
             pump();
             Assert.Equal(0f, current.weightR);
             Assert.Equal(32, current.charIndexArray[20][12]);
 
-            control<TextBox>("textBoxRedChannel").Text = "1";
-            TextBox weight = control<TextBox>("textBox3");
+            get<TextBox>("textBoxRedChannel").Text = "1";
+            TextBox weight = get<TextBox>("textBox3");
             weight.Text = "3";
             call("textBox3_KeyUp", weight, new KeyEventArgs(Keys.D3));
             Assert.Equal(2f, current.weightBrightness);
-            Assert.Equal(10000, control<TrackBar>("trackBarBright2").Value);
+            Assert.Equal(10000, get<TrackBar>("trackBarBright2").Value);
 
-            control<TrackBar>("trackBarBright2").Value = 0;
-            call("trackBarBright2_Scroll", control<TrackBar>("trackBarBright2"), EventArgs.Empty);
+            get<TrackBar>("trackBarBright2").Value = 0;
+            call("trackBarBright2_Scroll", get<TrackBar>("trackBarBright2"), EventArgs.Empty);
             Assert.Equal(32, current.charIndexArray[20][12]);
         }
 
@@ -130,7 +130,7 @@ namespace C64VideoEditor.Tests
             Color darkRed = Color.FromArgb(128, 0, 0);
             Assert.Equal(8, form.findClosestColour(darkRed));
 
-            control<CheckBox>("checkBoxRGBToHSV").Checked = false;
+            get<CheckBox>("checkBoxRGBToHSV").Checked = false;
             pump();
 
             Assert.False(current.HSVToRGBFlag);
@@ -142,9 +142,9 @@ namespace C64VideoEditor.Tests
         public void singleColourPaintsEveryCellInTheChosenColour()
         {
             openPicture(320, 200, new Rectangle(0, 0, 160, 200), white, new Rectangle(160, 0, 160, 200), red);
-            call("selectC64Colour", buttons("colorButtons")[5], mouse(MouseButtons.Left, 1, 1));
+            call("selectC64Colour", get<Button[]>("colorButtons")[5], mouse(MouseButtons.Left, 1, 1));
 
-            control<CheckBox>("checkBoxSingleColour").Checked = true;
+            get<CheckBox>("checkBoxSingleColour").Checked = true;
             pump();
 
             Assert.True(current.singleColourEnabled);
@@ -156,28 +156,28 @@ namespace C64VideoEditor.Tests
         public void lowerCaseSwitchesTheCharacterSet()
         {
             openPicture(320, 200);
-            Image upperGrid = control<PictureBox>("pictureBoxC64CharSet").Image;
+            Image upperGrid = get<PictureBox>("pictureBoxC64CharSet").Image;
 
-            control<CheckBox>("charsetCheckbox").Checked = true;
+            get<CheckBox>("charsetCheckbox").Checked = true;
             pump();
 
             Assert.True(current.useLowerCaseFlag);
             Assert.Same(form.c64charset_lowercase, form.c64CharSet);
-            Assert.NotSame(upperGrid, control<PictureBox>("pictureBoxC64CharSet").Image);
+            Assert.NotSame(upperGrid, get<PictureBox>("pictureBoxC64CharSet").Image);
         }
 
         [Fact]
         public void offsetsShiftTheScreenAndIgnoreValuesPastIt()
         {
             openPicture(320, 200, new Rectangle(0, 0, 80, 48), white);
-            control<MaskedTextBox>("maskedTextBox1").Text = "05";
-            control<MaskedTextBox>("maskedTextBox2").Text = "02";
+            get<MaskedTextBox>("maskedTextBox1").Text = "05";
+            get<MaskedTextBox>("maskedTextBox2").Text = "02";
             pump();
 
             Assert.Equal(32, current.charIndexArray[2][2]);
             Assert.Equal(160, current.charIndexArray[12][6]);
 
-            control<MaskedTextBox>("maskedTextBox1").Text = "45";
+            get<MaskedTextBox>("maskedTextBox1").Text = "45";
             pump();
             Assert.Equal(5u, current.xDisplayOffset);
         }
@@ -189,10 +189,10 @@ namespace C64VideoEditor.Tests
             Assert.NotEqual(32, current.charIndexArray[5][5]);
 
             call("buttonBackgroundColour_Click", form, EventArgs.Empty);
-            call("selectC64Colour", buttons("colorButtons")[2], mouse(MouseButtons.Left, 1, 1));
+            call("selectC64Colour", get<Button[]>("colorButtons")[2], mouse(MouseButtons.Left, 1, 1));
 
             Assert.Equal(2, current.backgroundColorIndex);
-            Assert.Equal(2, control<Button>("buttonBackgroundColour").Tag);
+            Assert.Equal(2, get<Button>("buttonBackgroundColour").Tag);
             Assert.Equal(32, current.charIndexArray[5][5]);
         }
 
@@ -204,7 +204,7 @@ namespace C64VideoEditor.Tests
             // Pixel 0,0 gets no dither error from its neighbours, so it shows the match itself.
             Assert.Equal(8, get<int[,]>("c64ColorIndexArray")[0, 0]);
 
-            Button[] targets = buttons("colorCheckButtons");
+            Button[] targets = get<Button[]>("colorCheckButtons");
             call("selectRGB", targets[5], mouse(MouseButtons.Left, 1, 1));
             call("SelectedAreaMouseDown", form, mouse(MouseButtons.Left, 100, 100));
 
@@ -213,7 +213,7 @@ namespace C64VideoEditor.Tests
             Assert.Equal(5, get<int[,]>("c64ColorIndexArray")[0, 0]);
 
             call("selectRGB", targets[3], mouse(MouseButtons.Left, 1, 1));
-            call("selectC64Colour", buttons("colorButtons")[7], mouse(MouseButtons.Left, 1, 1));
+            call("selectC64Colour", get<Button[]>("colorButtons")[7], mouse(MouseButtons.Left, 1, 1));
             Assert.Equal(Form1.c64RGBArray[7].ToArgb(), targets[3].BackColor.ToArgb());
             Assert.Equal(Form1.c64RGBArray[7].G, current.paletteTargetColoursG[3]);
         }
@@ -222,24 +222,24 @@ namespace C64VideoEditor.Tests
         public void rightClickDisablesAColourUntilTheNextRightClick()
         {
             openPicture(320, 200, new Rectangle(0, 0, 320, 200), red);
-            Button redButton = buttons("colorButtons")[2];
+            Button redButton = get<Button[]>("colorButtons")[2];
 
             call("selectC64Colour_CheckForDisable", redButton, mouse(MouseButtons.Right, 1, 1));
             call("buttonDither_Click", form, EventArgs.Empty);
             Assert.Equal("X", redButton.Text);
             Assert.NotEqual(2, current.charColorIndexArray[10][10]);
 
-            call("selectRGB_CheckForDisableColour", buttons("colorCheckButtons")[2], mouse(MouseButtons.Right, 1, 1));
+            call("selectRGB_CheckForDisableColour", get<Button[]>("colorCheckButtons")[2], mouse(MouseButtons.Right, 1, 1));
             call("buttonDither_Click", form, EventArgs.Empty);
             Assert.Equal("2", redButton.Text);
             Assert.Equal(2, current.charColorIndexArray[10][10]);
         }
 
         [Fact]
-        public void remapChangesAColourUntilReset()
+        public void remapChangesAColourInItsFrameUntilReset()
         {
             openPicture(320, 200, new Rectangle(0, 0, 320, 200), red);
-            Button[] remap = buttons("colorRemapButtons");
+            Button[] remap = get<Button[]>("colorRemapButtons");
 
             call("selectRemapColour", remap[2], mouse(MouseButtons.Left, 1, 1));
             call("selectRemapColour", remap[5], mouse(MouseButtons.Left, 1, 1));
@@ -249,18 +249,11 @@ namespace C64VideoEditor.Tests
             call("button4_Click_1", form, EventArgs.Empty);
             Assert.Equal(2, current.colorRemapIndexArray[2]);
             Assert.Equal(2, current.charColorIndexArray[10][10]);
-        }
 
-        [Fact]
-        public void remapFollowsTheFrameBeingEdited()
-        {
-            openPicture(320, 200, new Rectangle(0, 0, 320, 200), red);
-            Button[] remap = buttons("colorRemapButtons");
+            // A new frame starts without the remap and converts without it.
             call("selectRemapColour", remap[2], mouse(MouseButtons.Left, 1, 1));
             call("selectRemapColour", remap[5], mouse(MouseButtons.Left, 1, 1));
-
             call("addFrameToolStripMenuItem_Click", form, EventArgs.Empty);
-
             Assert.Equal(2, current.colorRemapIndexArray[2]);
             Assert.Equal(2, current.charColorIndexArray[10][10]);
         }
@@ -269,8 +262,8 @@ namespace C64VideoEditor.Tests
         public void disabledCharactersAreNotMatched()
         {
             openPicture(320, 200, new Rectangle(0, 0, 320, 200), white);
-            PictureBox grid = control<PictureBox>("pictureBoxC64CharSet");
-            control<RadioButton>("radioButtonEnableChar").Checked = true;
+            PictureBox grid = get<PictureBox>("pictureBoxC64CharSet");
+            get<RadioButton>("radioButtonEnableChar").Checked = true;
             int cell = grid.Width / 16;
 
             call("c64Charset_MouseDown", grid, mouse(MouseButtons.Left, 0 * cell + 2, 10 * cell + 2));
@@ -293,8 +286,8 @@ namespace C64VideoEditor.Tests
             call("experimentalPLUS4PaletteToggleToolStripMenuItem_Click", form, EventArgs.Empty);
 
             Assert.True(form.usePlus4Palette);
-            Assert.True(control<Label>("plus4Label").Visible);
-            Assert.False(buttons("colorButtons")[0].Visible);
+            Assert.True(get<Label>("plus4Label").Visible);
+            Assert.False(get<Button[]>("colorButtons")[0].Visible);
             int colour = current.charColorIndexArray[10][10];
             Assert.Equal(5, colour / 16);
             Assert.Equal(colour, final.charColorIndexArray[10][10]);

@@ -19,9 +19,9 @@ namespace C64VideoEditor.Tests
         {
             file = Path.Combine(folder, "export.out");
             call("buttonBorder_Click", form, EventArgs.Empty);
-            call("selectC64Colour", buttons("colorButtons")[14], mouse(MouseButtons.Left, 1, 1));
+            call("selectC64Colour", get<Button[]>("colorButtons")[14], mouse(MouseButtons.Left, 1, 1));
             call("buttonBackgroundColour_Click", form, EventArgs.Empty);
-            call("selectC64Colour", buttons("colorButtons")[6], mouse(MouseButtons.Left, 1, 1));
+            call("selectC64Colour", get<Button[]>("colorButtons")[6], mouse(MouseButtons.Left, 1, 1));
             for (int y = 0; y < 25; y++)
             {
                 for (int x = 0; x < 40; x++)
@@ -70,7 +70,7 @@ namespace C64VideoEditor.Tests
             Assert.Equal(2, prg[0x450 + 41]);
             Assert.Equal(0x838, prg.Length);
 
-            control<CheckBox>("charsetCheckbox").Checked = true;
+            get<CheckBox>("charsetCheckbox").Checked = true;
             pump();
             callWithDialog(file, "exportAsC64PRGToolStripMenuItem_Click", form, EventArgs.Empty);
             Assert.Equal(23, File.ReadAllBytes(file)[0x2C]);

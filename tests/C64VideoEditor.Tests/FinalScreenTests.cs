@@ -16,7 +16,7 @@ namespace C64VideoEditor.Tests
 
         private void click(int column, int row)
         {
-            PictureBox box = control<PictureBox>("finalPictureBox");
+            PictureBox box = get<PictureBox>("finalPictureBox");
             call("finalPicture_MouseDown", box, mouse(MouseButtons.Left, column * (box.Width / 40) + 1, row * (box.Height / 25) + 1));
         }
 
@@ -26,29 +26,29 @@ namespace C64VideoEditor.Tests
             Assert.Equal(160, final.charIndexArray[2][2]);
             Assert.Equal(2, final.charColorIndexArray[12][2]);
             Assert.Equal(32, final.charIndexArray[30][20]);
-            Assert.NotNull(control<PictureBox>("finalPictureBox").Image);
+            Assert.NotNull(get<PictureBox>("finalPictureBox").Image);
         }
 
         [Fact]
         public void traceCopiesTheConvertedCellWithTheDrawModeFilter()
         {
-            control<RadioButton>("charButton").Checked = true;
-            call("selectC64Colour", buttons("colorButtons")[5], mouse(MouseButtons.Left, 1, 1));
+            get<RadioButton>("charButton").Checked = true;
+            call("selectC64Colour", get<Button[]>("colorButtons")[5], mouse(MouseButtons.Left, 1, 1));
             click(5, 2);
             click(6, 2);
-            control<RadioButton>("traceButton").Checked = true;
+            get<RadioButton>("traceButton").Checked = true;
 
-            control<RadioButton>("radioButtonCharOnly").Checked = true;
+            get<RadioButton>("radioButtonCharOnly").Checked = true;
             click(5, 2);
             Assert.Equal(160, final.charIndexArray[5][2]);
             Assert.Equal(5, final.charColorIndexArray[5][2]);
 
-            control<RadioButton>("radioButtonColorOnly").Checked = true;
+            get<RadioButton>("radioButtonColorOnly").Checked = true;
             click(6, 2);
             Assert.Equal(0, final.charIndexArray[6][2]);
             Assert.Equal(1, final.charColorIndexArray[6][2]);
 
-            control<RadioButton>("radioButtonCharAndColour").Checked = true;
+            get<RadioButton>("radioButtonCharAndColour").Checked = true;
             click(6, 2);
             Assert.Equal(160, final.charIndexArray[6][2]);
         }
@@ -56,10 +56,10 @@ namespace C64VideoEditor.Tests
         [Fact]
         public void drawPutsTheGridCharacterInTheChosenColour()
         {
-            control<RadioButton>("charButton").Checked = true;
-            PictureBox grid = control<PictureBox>("pictureBoxC64CharSet");
+            get<RadioButton>("charButton").Checked = true;
+            PictureBox grid = get<PictureBox>("pictureBoxC64CharSet");
             call("c64Charset_MouseDown", grid, mouse(MouseButtons.Left, grid.Width / 16 + 2, 2));
-            call("selectC64Colour", buttons("colorButtons")[5], mouse(MouseButtons.Left, 1, 1));
+            call("selectC64Colour", get<Button[]>("colorButtons")[5], mouse(MouseButtons.Left, 1, 1));
 
             click(30, 20);
 
@@ -70,7 +70,7 @@ namespace C64VideoEditor.Tests
         [Fact]
         public void typingWritesScreenCodesAndMovesTheCursor()
         {
-            control<RadioButton>("typeButton").Checked = true;
+            get<RadioButton>("typeButton").Checked = true;
             click(0, 10);
             key(Keys.H);
             key(Keys.I);
@@ -92,7 +92,7 @@ namespace C64VideoEditor.Tests
             Assert.Equal(32, final.charIndexArray[0][9]);
             Assert.Equal(1, get<int>("finalCursorX"));
 
-            control<CheckBox>("charsetCheckbox").Checked = true;
+            get<CheckBox>("charsetCheckbox").Checked = true;
             pump();
             key(Keys.A);
             Assert.Equal(1, final.charIndexArray[1][9]);
@@ -101,7 +101,7 @@ namespace C64VideoEditor.Tests
         [Fact]
         public void typingStopsAtTheScreenEdges()
         {
-            control<RadioButton>("typeButton").Checked = true;
+            get<RadioButton>("typeButton").Checked = true;
             click(39, 24);
             key(Keys.Right);
             key(Keys.Down);
@@ -120,7 +120,7 @@ namespace C64VideoEditor.Tests
             key(Keys.C | Keys.Control);
 
             Assert.Equal(160, get<int>("charToDraw"));
-            Assert.Same(buttons("colorButtons")[2], get<Button>("selectedC64ColourButton"));
+            Assert.Same(get<Button[]>("colorButtons")[2], get<Button>("selectedC64ColourButton"));
         }
 
         [Fact]

@@ -129,7 +129,7 @@ namespace C64VideoEditor.Tests
         }
 
         /// <summary>
-        /// A black 320x200 picture with the given rectangles filled, opened through
+        /// A black picture of the given size with the given rectangles filled, opened through
         /// File > Open > Open Image.
         /// </summary>
         protected string openPicture(int width, int height, params object[] rectanglesAndColours)
@@ -149,16 +149,6 @@ namespace C64VideoEditor.Tests
             }
             callWithDialog(path, "menu_openImageFile_Click", form, EventArgs.Empty);
             return path;
-        }
-
-        protected T control<T>(string name) where T : Control
-        {
-            return get<T>(name);
-        }
-
-        protected Button[] buttons(string name)
-        {
-            return get<Button[]>(name);
         }
 
         protected static MouseEventArgs mouse(MouseButtons button, int x, int y)

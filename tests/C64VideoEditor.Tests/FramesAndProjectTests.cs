@@ -15,17 +15,17 @@ namespace C64VideoEditor.Tests
             openPicture(320, 200, new Rectangle(0, 0, 80, 48), white);
             call("addFrameToolStripMenuItem_Click", form, EventArgs.Empty);
             Assert.Equal(2, form.imageInfo[1].frameList.Count);
-            Assert.Equal("Frame:2/2", control<Label>("frameInfo").Text);
-            control<MaskedTextBox>("maskedTextBox1").Text = "05";
+            Assert.Equal("Frame:2/2", get<Label>("frameInfo").Text);
+            get<MaskedTextBox>("maskedTextBox1").Text = "05";
             pump();
 
-            ScrollBar frames = control<HScrollBar>("frameSelectScrollBar");
+            ScrollBar frames = get<HScrollBar>("frameSelectScrollBar");
             frames.Value = 0;
             call("frameSelect_Scroll", frames, new ScrollEventArgs(ScrollEventType.ThumbPosition, 1, 0));
             Assert.Equal(0, Form1.editingParamIndex);
-            Assert.Equal("Frame:1/2", control<Label>("frameInfo").Text);
+            Assert.Equal("Frame:1/2", get<Label>("frameInfo").Text);
             Assert.Equal(0u, current.xDisplayOffset);
-            Assert.Equal("0", control<MaskedTextBox>("maskedTextBox1").Text);
+            Assert.Equal("0", get<MaskedTextBox>("maskedTextBox1").Text);
             Assert.Equal(5u, form.imageInfo[1].frameList[1].parameters.xDisplayOffset);
 
             call("deleteCurrentFrameToolStripMenuItem_Click", form, EventArgs.Empty);
@@ -41,12 +41,12 @@ namespace C64VideoEditor.Tests
             openPicture(320, 200, new Rectangle(0, 0, 320, 200), white);
             callWithDialog(openPictureFile(), "addImageToolStripMenuItem_Click_1", form, EventArgs.Empty);
             Assert.Equal(3, form.imageInfo.Count);
-            Assert.Equal("Image:3/3", control<Label>("imageNumber").Text);
+            Assert.Equal("Image:3/3", get<Label>("imageNumber").Text);
 
-            call("imageSelectScroll", control<HScrollBar>("imageSelectScrollBar"), new ScrollEventArgs(ScrollEventType.ThumbPosition, 2, 1));
+            call("imageSelectScroll", get<HScrollBar>("imageSelectScrollBar"), new ScrollEventArgs(ScrollEventType.ThumbPosition, 2, 1));
             Assert.Equal(1, form.editingImageIndex);
-            Assert.Equal("Image:2/3", control<Label>("imageNumber").Text);
-            Assert.Same(form.imageInfo[1].image, control<PictureBox>("selectImagePictureBox").Image);
+            Assert.Equal("Image:2/3", get<Label>("imageNumber").Text);
+            Assert.Same(form.imageInfo[1].image, get<PictureBox>("selectImagePictureBox").Image);
 
             call("deleteCurrentImageToolStripMenuItem_Click", form, EventArgs.Empty);
             Assert.Equal(2, form.imageInfo.Count);
@@ -69,7 +69,7 @@ namespace C64VideoEditor.Tests
         {
             string picture = openPicture(320, 200, new Rectangle(0, 0, 80, 48), white);
             call("addFrameToolStripMenuItem_Click", form, EventArgs.Empty);
-            control<MaskedTextBox>("maskedTextBox1").Text = "05";
+            get<MaskedTextBox>("maskedTextBox1").Text = "05";
             pump();
             string project = Path.Combine(folder, "saved.prj");
 
@@ -104,8 +104,8 @@ namespace C64VideoEditor.Tests
 
             callWithDialog(project, "openProjectToolStripMenuItem_Click", form, EventArgs.Empty);
 
-            Assert.Equal(6, control<Button>("buttonBackgroundColour").Tag);
-            Assert.Equal(14, control<Button>("buttonBorder").Tag);
+            Assert.Equal(6, get<Button>("buttonBackgroundColour").Tag);
+            Assert.Equal(14, get<Button>("buttonBorder").Tag);
             Assert.Equal("14,6,", form.createPETSCII_C().Split('\n')[1]);
         }
     }
