@@ -875,7 +875,14 @@ namespace C64VideoEditor
         {
             while (true)
             {
-                flashButtonBorder(b, buttonFlash);
+                // Controls change only on the UI thread. A step that reaches it after the flashing
+                // was stopped leaves the border as the stop set it.
+                b.Invoke((MethodInvoker)(() =>
+                {
+                    if (b == selectedButton || b == selectRemapColourButton)
+                        flashButtonBorder(b, buttonFlash);
+                }));
+                System.Threading.Thread.Sleep(100);
             }
         }
         public void flashButtonBorder(Button b,int t)
@@ -1005,21 +1012,29 @@ namespace C64VideoEditor
                 // Steps 40 every 100 ms, so one 512-step flash cycle takes about 13 ticks, roughly
                 // 1.3 seconds.
                 buttonFlash+=40;
-                if (selectedC64ColourButton != null)
+                // Controls change only on the UI thread, which Invoke reaches once the form's
+                // handle exists.
+                if (IsHandleCreated)
                 {
-                    flashButton(selectedC64ColourButton,buttonFlash,c64RGBArray[(int)selectedC64ColourButton.Tag]);
-                }
-                if (backgroundButtonSelect != null)
-                {
-                    int idx=(int)buttonBackgroundColour.Tag;
-                    flashButton(buttonBackgroundColour,buttonFlash,c64RGBArray[idx]);
-                    flashButtonBorder(buttonBackgroundColour,buttonFlash);
-                }
-                if (borderButtonSelect != null)
-                {
-                    int idx=(int)buttonBorder.Tag;
-                    flashButton(buttonBorder,buttonFlash,c64RGBArray[idx]);
-                    flashButtonBorder(buttonBorder,buttonFlash);
+                    Invoke((MethodInvoker)(() =>
+                    {
+                        if (selectedC64ColourButton != null)
+                        {
+                            flashButton(selectedC64ColourButton,buttonFlash,c64RGBArray[(int)selectedC64ColourButton.Tag]);
+                        }
+                        if (backgroundButtonSelect != null)
+                        {
+                            int idx=(int)buttonBackgroundColour.Tag;
+                            flashButton(buttonBackgroundColour,buttonFlash,c64RGBArray[idx]);
+                            flashButtonBorder(buttonBackgroundColour,buttonFlash);
+                        }
+                        if (borderButtonSelect != null)
+                        {
+                            int idx=(int)buttonBorder.Tag;
+                            flashButton(buttonBorder,buttonFlash,c64RGBArray[idx]);
+                            flashButtonBorder(buttonBorder,buttonFlash);
+                        }
+                    }));
                 }
                 System.Threading.Thread.Sleep(100);
             }

@@ -963,7 +963,7 @@ namespace C64VideoEditor
                 selectArea(new Point(RectStartPoint.X + w, RectStartPoint.Y + h));
 
                 // PETSCII updates stay off while a project loads and are turned back on at the
-                // end.
+                // end, and for the default load's own conversion.
                 allowPETSCIIUpdate = false;
                 float brightness = imInfo.frameList[editingParamIndex].parameters.brightness;
 
@@ -971,6 +971,7 @@ namespace C64VideoEditor
 
                 if (defaultLoad == true)
                 {
+                    allowPETSCIIUpdate = true;
                     createPETSCII(imInfo);
                 }
                 else

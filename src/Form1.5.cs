@@ -837,6 +837,14 @@ namespace C64VideoEditor
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                // The flashing threads change controls through Invoke, which needs the form's
+                // handle, so they stop before it goes.
+                stopSelectButtonThread();
+                stopRemapColorButtonThread();
+                c64ColorButtonThread.Abort();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

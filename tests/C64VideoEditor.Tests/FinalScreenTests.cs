@@ -124,12 +124,17 @@ namespace C64VideoEditor.Tests
         }
 
         [Fact]
-        public void copyFinalImageToClipboardPutsThePictureThere()
+        public void copyFinalImageToClipboardPutsThePictureThereAndGoesOnWithoutOne()
         {
             Clipboard.Clear();
             call("copyFinalImageToClipboardToolStripMenuItem_Click", form, EventArgs.Empty);
-
             Assert.True(Clipboard.ContainsImage());
+
+            // With no final image the copy throws, and its catch asks which window holds the
+            // clipboard.
+            get<PictureBox>("finalPictureBox").Image = null;
+            call("copyFinalImageToClipboardToolStripMenuItem_Click", form, EventArgs.Empty);
+            Assert.False(Clipboard.ContainsImage());
         }
     }
 }
