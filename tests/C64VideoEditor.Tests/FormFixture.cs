@@ -6,7 +6,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -34,9 +33,7 @@ namespace C64VideoEditor.Tests
         public void Dispose()
         {
             pump();
-            call("stopSelectButtonThread");
-            call("stopRemapColorButtonThread");
-            get<Thread>("c64ColorButtonThread").Abort();
+            // Closing disposes the form, which stops its flashing threads.
             form.Close();
             form.Dispose();
             Directory.Delete(folder, true);
