@@ -76,7 +76,7 @@ namespace C64VideoEditor
             getIndex = (int)buttonBackgroundColour.Tag;
             imageByteArray[3] = (byte)(getIndex); // Background colour
 
-            if (imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.useLowerCaseFlag)
+            if (imageInfo != null && imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.useLowerCaseFlag)
             {
                 imageByteArray[4] = 0;
             }
@@ -170,7 +170,7 @@ namespace C64VideoEditor
             string result = "unsigned char frame0000[]={// border,bg,chars,colors";
             result += "\r\n";
             result += byteArray[2].ToString() + ",";
-            result += byteArray[3].ToString();
+            result += byteArray[3].ToString() + ",";
             result += "\r\n";
 
             for (int colorChars = 0; colorChars < 2; colorChars++)
@@ -183,8 +183,9 @@ namespace C64VideoEditor
                         int arrayReadIndex = (y * 40) + x;
                         arrayReadIndex += (colorChars * 1000);
                         result += byteArray[5 + arrayReadIndex];
-                        // No comma after the 40th value, so each line ends on a number.
-                        if (x != 39)
+                        // A comma follows every value but the array's last, so the lines join
+                        // into one C array.
+                        if (x != 39 || y != 24 || colorChars != 1)
                         {
                             result += ",";
                         }
@@ -194,6 +195,7 @@ namespace C64VideoEditor
                 }
             }
 
+            result += "};\r\n";
             result += "// META: 40 25 C64 ";
             // Case flag 1 is upper case, matching the export buffer.
             if (byteArray[4] == 1)
@@ -418,6 +420,7 @@ namespace C64VideoEditor
                         Color drawBackColor = c64RGBArray[imageInfo.frameList[editingParamIndex].parameters.backgroundColorIndex];
 
                         g.Clear(drawBackColor);
+                        g.Dispose();
 
 
                         Rectangle charDisplayRect = new Rectangle(0, 0, 8, 8);

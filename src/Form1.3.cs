@@ -236,6 +236,11 @@ namespace C64VideoEditor
                     graphics.FillRectangle(brushUnder, drawX + width - 1, drawY, borderWidth, height + borderWidth);
                 }
             }
+            graphics.Dispose();
+            brushHighlight.Dispose();
+            brushSelect.Dispose();
+            brushUnder.Dispose();
+            pen.Dispose();
             return retVal;
         }
 
@@ -256,7 +261,7 @@ namespace C64VideoEditor
         {
             float val = 0f;
             // Text that does not parse leaves the stored weight unchanged and triggers no rebuild.
-            if (float.TryParse(textBoxRedChannel.Text, out val))
+            if (imageInfo != null && float.TryParse(textBoxRedChannel.Text, out val))
             {
                 imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.weightR = val;
                 // Set before the rebuild so that the rebuild call sees it.
@@ -268,7 +273,7 @@ namespace C64VideoEditor
         private void textBoxGreenChannel_TextChanged(object sender, EventArgs e)
         {
             float val = 0f;
-            if (float.TryParse(textBoxGreenChannel.Text, out val))
+            if (imageInfo != null && float.TryParse(textBoxGreenChannel.Text, out val))
             {
                 imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.weightG = val;
                 doFullPETSCIIUpdate = true;
@@ -279,7 +284,7 @@ namespace C64VideoEditor
         private void textBoxBlueChannel_TextChanged(object sender, EventArgs e)
         {
             float val = 0f;
-            if (float.TryParse(textBoxBlueChannel.Text, out val))
+            if (imageInfo != null && float.TryParse(textBoxBlueChannel.Text, out val))
             {
                 imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.weightB = val;
                 doFullPETSCIIUpdate = true;
@@ -573,6 +578,8 @@ namespace C64VideoEditor
 
         private void trackBarBrightness_Scroll(object sender, EventArgs e)
         {
+            if (imageInfo == null)
+                return;
             float val=trackBarBrightness.Value;
             val = convertSliderToBrightness(val); 
             // The slider maps linearly to val, but the stored brightness is val squared. For
@@ -601,17 +608,20 @@ namespace C64VideoEditor
         private void checkBoxSingleColour_CheckedChanged(object sender, EventArgs e)
         {
             // Same counting scheme as the charset checkbox. singleColour only rebuilds while
-            // userInput is true, so the flag is raised around the call.
+            // userInput is true, so the flag is raised around the call and then put back.
             if (UISingleColourUser == 0)
             {
+                bool previousUserInput = userInput;
                 userInput = true;
                 singleColour();
-                userInput = false;
+                userInput = previousUserInput;
             }
             else UISingleColourUser--;
         }
         private void singleColour()
         {
+            if (imageInfo == null)
+                return;
             imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.singleColourEnabled = checkBoxSingleColour.Checked;
             if (userInput)
             {

@@ -120,7 +120,7 @@ namespace C64VideoEditor
 
         private void frameSelect_Scroll(object sender, ScrollEventArgs e)
         {
-            if (userInput == false)
+            if (userInput == false || imageInfo == null)
                 return;
 
             int prevIndex = frameSelectScrollBar.Value;
@@ -331,6 +331,8 @@ namespace C64VideoEditor
 
             graph.FillRectangle(brush, xpos, ypos, lineWidth, charHeight);
             graph.FillRectangle(brush, xpos + charWidth, ypos, lineWidth, charHeight);
+            graph.Dispose();
+            brush.Dispose();
 
             return (Image)im;
         }
@@ -727,6 +729,8 @@ namespace C64VideoEditor
             // Each one uses up one event without converting again.
             if (UIHSVToRGBUser == 0)
             {
+                if (imageInfo == null)
+                    return;
                 imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.HSVToRGBFlag = checkBoxRGBToHSV.Checked;
                 doFullPETSCIIUpdate = true;
                 createPETSCII(imageInfo[editingImageIndex]);

@@ -106,7 +106,8 @@ namespace C64VideoEditor
         {
 
             c64Charset_DisableAll();
-            createPETSCII(imageInfo[editingImageIndex]);
+            if (imageInfo != null)
+                createPETSCII(imageInfo[editingImageIndex]);
 
         }
 
@@ -114,7 +115,8 @@ namespace C64VideoEditor
         {
 
             c64Charset_EnableAll();
-            createPETSCII(imageInfo[editingImageIndex]);
+            if (imageInfo != null)
+                createPETSCII(imageInfo[editingImageIndex]);
         }
 
         private void button3_Click(object sender, EventArgs e)
@@ -340,6 +342,7 @@ namespace C64VideoEditor
                 string msg = e.Message
                              + Environment.NewLine + Environment.NewLine
                              + "The problem:" + Environment.NewLine + getOpenClipboardWindowText();
+                MessageBox.Show(msg);
             }
         }
         private string getOpenClipboardWindowText()
@@ -455,7 +458,7 @@ namespace C64VideoEditor
                 finalBlue;
 
 
-            double yPrime = yy2 - 128;
+            double yPrime = yy2;
             double cbPrime = cr2 - 128;
             double crPrime = cb2 - 128;
 
@@ -589,7 +592,7 @@ namespace C64VideoEditor
 
             // Only one control byte differs between the lower-case and upper-case charset: 23 for
             // lower case, 21 otherwise.
-            if (imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.useLowerCaseFlag == true)
+            if (imageInfo != null && imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.useLowerCaseFlag == true)
             {
                 petsciiPRGData[controlOffset] = 23;
             }
@@ -617,13 +620,15 @@ namespace C64VideoEditor
                     using (Bitmap bitmap = new Bitmap(finalPictureBox.Image))
                     {
 
-                        // FilterIndex is 1-based, in the order of the filter string.
+                        // FilterIndex is 1-based, in the order of the filter string. All files
+                        // saves a PNG.
                         switch (sf.FilterIndex)
                         {
                             case 1:
                                 bitmap.Save(sf.FileName, ImageFormat.Jpeg);
                                 break;
                             case 2:
+                            default:
                                 bitmap.Save(sf.FileName, ImageFormat.Png);
                                 break;
                             case 3:
@@ -735,7 +740,7 @@ namespace C64VideoEditor
             {
                 outStr += "PLUS4 ";
             }
-            if (imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.useLowerCaseFlag == false)
+            if (imageInfo == null || imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.useLowerCaseFlag == false)
             {
                 outStr += "upper";
             } else
@@ -777,15 +782,16 @@ namespace C64VideoEditor
                 }
                 UI_Plus4DisableOtherUI(usePlus4Palette);
 
-                // update all the images 
-                for (int i = 0; i < imageInfo.Count; i++)
+                // update all the images; with none loaded, the next image takes the mode
+                for (int i = 0; imageInfo != null && i < imageInfo.Count; i++)
                 {
                     // Every image shares the one palette mode, not just the one being edited.
                     imageInfo[i].usePlus4Palette = usePlus4Palette;
                 }
                 forceFinalImageRedraw = true;
                 doFullPETSCIIUpdate = true;
-                createPETSCII(imageInfo[editingImageIndex]);
+                if (imageInfo != null)
+                    createPETSCII(imageInfo[editingImageIndex]);
             }
         }
 

@@ -557,10 +557,10 @@ namespace C64VideoEditor
         public void loadFile(ImageInfo imageInfo, string filePath, ref string defaultSaveName, bool createPETSCIIFlag)
         {   
             // The stream is closed before returning. This is what lets the embedded-image path
-            // delete its temp file right after loading.
+            // delete its temp file right after loading. It stays open until the picture has been
+            // redrawn at its new size, because the image may still read from it.
             FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
             Image im = Image.FromStream(fs);
-            fs.Close();
             imageInfo.filename = filePath;
 
             //resize the original image
@@ -582,6 +582,8 @@ namespace C64VideoEditor
             {
                 bm2 = ResizeImage(bm2, bm2.Width, bm2.Height, scaleX, scaleX);
             }
+            im.Dispose();
+            fs.Close();
 
 
 
@@ -602,6 +604,8 @@ namespace C64VideoEditor
             Graphics _g = Graphics.FromImage(bm3);
             Brush brush = new SolidBrush(newColor);
             _g.FillRectangle(brush, new Rectangle(0, 0, bm3.Width, bm3.Height));
+            brush.Dispose();
+            _g.Dispose();
 
 
 

@@ -124,7 +124,8 @@ namespace C64VideoEditor
 								Form1.getPixel(imageXPos + i, imageYPos + j, fastImageAccessGrey, ref color);
 								greyValue = color.R;
 							}
-							greyValue = (byte)(greyValue * localBrightness);
+							// Factors above 1 can take the product past 255, so it stops at 255.
+							greyValue = (byte)System.Math.Min(255f, greyValue * localBrightness);
 						}
 						greyScaleData[i, j] = greyValue;
 					}

@@ -93,6 +93,11 @@ namespace C64VideoEditor.Tests
             Assert.Equal(5000, get<TrackBar>("trackBarBrightness").Value);
             Assert.Equal(160, current.charIndexArray[20][12]);
 
+            // In greyscale a cell's white, doubled at brightness 1.25, stays at 255.
+            SingleChar cell = new SingleChar(0);
+            cell.storeMonochromeDataAndCalculateBrightnessFromC64RGB(true, form.imageInfo[1], 20, 12, false, 0f, Color.Black, 1.25f);
+            Assert.Equal(255, cell.greyScaleData[0, 0]);
+
             get<TrackBar>("trackBarBrightness").Value = 0;
             call("trackBarBrightness_Scroll", form, EventArgs.Empty);
 
@@ -142,6 +147,7 @@ namespace C64VideoEditor.Tests
         public void singleColourPaintsEveryCellInTheChosenColour()
         {
             openPicture(320, 200, new Rectangle(0, 0, 160, 200), white, new Rectangle(160, 0, 160, 200), red);
+            call("addFrameToolStripMenuItem_Click", form, EventArgs.Empty);
             call("selectC64Colour", get<Button[]>("colorButtons")[5], mouse(MouseButtons.Left, 1, 1));
 
             get<CheckBox>("checkBoxSingleColour").Checked = true;
@@ -150,6 +156,12 @@ namespace C64VideoEditor.Tests
             Assert.True(current.singleColourEnabled);
             Assert.Equal(5, current.charColorIndexArray[5][5]);
             Assert.Equal(5, current.charColorIndexArray[35][20]);
+
+            // The frame scroll bar still takes the user's scroll afterwards.
+            ScrollBar frames = get<HScrollBar>("frameSelectScrollBar");
+            frames.Value = 0;
+            call("frameSelect_Scroll", frames, new ScrollEventArgs(ScrollEventType.ThumbPosition, 1, 0));
+            Assert.Equal("Frame:1/2", get<Label>("frameInfo").Text);
         }
 
         [Fact]
@@ -294,6 +306,9 @@ namespace C64VideoEditor.Tests
             string[] lines = form.createPETSCII_C().Split('\n');
             Assert.Equal(((colour & 15) << 4 | colour >> 4).ToString(), lines[2 + 25 + 10].Split(',')[10]);
             Assert.EndsWith("PLUS4 upper", lines[53]);
+
+            // Luma 1 with neutral chroma is white.
+            Assert.Equal(Color.FromArgb(255, 255, 255), (Color)call("GetColorFromYCbCr", 1.0, 128 / 255.0, 128 / 255.0, 255));
         }
     }
 }

@@ -88,6 +88,14 @@ namespace C64VideoEditor.Tests
             Assert.EndsWith(",14,15", lines[51]);
             Assert.Equal("};", lines[52]);
             Assert.Equal("// META: 40 25 C64 upper", lines[53]);
+
+            // The text made from a .PET export is one C array too.
+            callWithDialog(file, "exportAsPETToolStripMenuItem_Click", form, EventArgs.Empty);
+            lines = form.createPetsciiCInfo(File.ReadAllBytes(file)).Split(new[] { "\r\n" }, StringSplitOptions.None);
+            Assert.Equal("14,6,", lines[1]);
+            Assert.EndsWith(",79,", lines[3]);
+            Assert.EndsWith(",14,15", lines[51]);
+            Assert.Equal("};", lines[52]);
         }
 
         [Fact]
@@ -100,6 +108,15 @@ namespace C64VideoEditor.Tests
             {
                 Assert.Equal(ImageFormat.Jpeg.Guid, saved.RawFormat.Guid);
                 Assert.Equal(new Size(320, 200), saved.Size);
+            }
+
+            // All files saves a PNG.
+            File.Delete(file);
+            fileType = 5;
+            callWithDialog(file, "exportAsBitmapToolStripMenuItem_Click", form, EventArgs.Empty);
+            using (Image saved = Image.FromFile(file))
+            {
+                Assert.Equal(ImageFormat.Png.Guid, saved.RawFormat.Guid);
             }
         }
     }

@@ -130,10 +130,10 @@ namespace C64VideoEditor.Tests
             call("copyFinalImageToClipboardToolStripMenuItem_Click", form, EventArgs.Empty);
             Assert.True(Clipboard.ContainsImage());
 
-            // With no final image the copy throws, and its catch asks which window holds the
-            // clipboard.
+            // With no final image the copy throws, and its catch shows the error with the window
+            // that holds the clipboard.
             get<PictureBox>("finalPictureBox").Image = null;
-            call("copyFinalImageToClipboardToolStripMenuItem_Click", form, EventArgs.Empty);
+            callWithDialog("", "copyFinalImageToClipboardToolStripMenuItem_Click", form, EventArgs.Empty);
             Assert.False(Clipboard.ContainsImage());
         }
     }

@@ -82,6 +82,12 @@ namespace C64VideoEditor.Tests
         }
 
         /// <summary>
+        /// The entry of a file dialog's type list that callWithDialog picks, 1-based; 0 keeps the
+        /// dialog's own.
+        /// </summary>
+        protected int fileType;
+
+        /// <summary>
         /// Calls a handler that opens a file dialog, answering the dialog with the path and any
         /// message box that follows with OK.
         /// </summary>
@@ -100,6 +106,8 @@ namespace C64VideoEditor.Tests
                 {
                     if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
                         c.Text = path;
+                    if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDownList && fileType > 0)
+                        ((ComboBox)c).SelectedIndex = fileType - 1;
                 }
                 Button button = dialog.Controls.OfType<Button>().First(c => c.Text == "Save" || c.Text == "Open" || c.Text == "OK");
                 dialog.BeginInvoke((Action)button.PerformClick);

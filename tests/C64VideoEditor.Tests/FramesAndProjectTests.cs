@@ -52,6 +52,27 @@ namespace C64VideoEditor.Tests
             Assert.Equal(2, form.imageInfo.Count);
             Assert.Equal(1, form.editingImageIndex);
             Assert.EndsWith("other.png", form.imageInfo[1].filename);
+
+            // With the last image deleted the controls go on, and the next image takes the
+            // palette mode picked meanwhile.
+            call("deleteCurrentImageToolStripMenuItem_Click", form, EventArgs.Empty);
+            call("deleteCurrentImageToolStripMenuItem_Click", form, EventArgs.Empty);
+            Assert.Null(form.imageInfo);
+            call("button1_Click", form, EventArgs.Empty);
+            Assert.False(form.charsetList[1][160].enabled);
+            call("button2_Click", form, EventArgs.Empty);
+            get<CheckBox>("checkBoxSingleColour").Checked = true;
+            get<CheckBox>("checkBoxRGBToHSV").Checked = false;
+            get<TextBox>("textBoxRedChannel").Text = "0.5";
+            call("trackBarBrightness_Scroll", form, EventArgs.Empty);
+            call("frameSelect_Scroll", form, new ScrollEventArgs(ScrollEventType.ThumbPosition, 0, 0));
+            callWithDialog(Path.Combine(folder, "empty.prg"), "exportAsC64PRGToolStripMenuItem_Click", form, EventArgs.Empty);
+            Assert.Equal(21, File.ReadAllBytes(Path.Combine(folder, "empty.prg"))[0x2C]);
+            call("experimentalPLUS4PaletteToggleToolStripMenuItem_Click", form, EventArgs.Empty);
+            Assert.True(form.usePlus4Palette);
+
+            callWithDialog(openPictureFile(), "menu_openImageFile_Click", form, EventArgs.Empty);
+            Assert.True(form.imageInfo[0].usePlus4Palette);
         }
 
         private string openPictureFile()
