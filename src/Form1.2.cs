@@ -498,15 +498,22 @@ namespace C64VideoEditor
 
                     // The busy marker and counter are released only when no rerun is pending. A
                     // pending rerun keeps them held and recurses with fresh brightness, so
-                    // processesRunning drops once per started thread.
-                    if (!forceAnotherUpdate) {
-                        currentPETSCIIInfo = null;
-                        doFullPETSCIIUpdate = false;
-                        brightnessModified = false;
-                        processesRunning--;
-                    }
-                    else {
-                        forceAnotherUpdate = false;
+                    // processesRunning drops once per started thread. The check and the release
+                    // run on the UI thread, so a request made there between them is not lost.
+                    bool rerun = false;
+                    Invoke((MethodInvoker)(() => {
+                        if (!forceAnotherUpdate) {
+                            currentPETSCIIInfo = null;
+                            doFullPETSCIIUpdate = false;
+                            brightnessModified = false;
+                            processesRunning--;
+                        }
+                        else {
+                            forceAnotherUpdate = false;
+                            rerun = true;
+                        }
+                    }));
+                    if (rerun) {
                         float brightness2 = imageInfo.frameList[editingParamIndex].parameters.brightness;
                         processPETSCIIThread(imageInfo, brightness2);
                     }
