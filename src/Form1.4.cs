@@ -451,6 +451,10 @@ namespace C64VideoEditor
 
         public void modifyFinalImageChar(Image im, int c, int colorIndex, int x, int y)
         {
+            // The background colour comes from the frame being edited, so with no images loaded
+            // the final screen is left as it is.
+            if (imageInfo == null)
+                return;
             int charWidth = im.Width / 40;
             int charHeight = im.Height / 25;
             Rectangle r = new Rectangle();

@@ -70,6 +70,8 @@ namespace C64VideoEditor.Tests
             Assert.Equal(21, File.ReadAllBytes(Path.Combine(folder, "empty.prg"))[0x2C]);
             call("experimentalPLUS4PaletteToggleToolStripMenuItem_Click", form, EventArgs.Empty);
             Assert.True(form.usePlus4Palette);
+            get<RadioButton>("typeButton").Checked = true;
+            key(Keys.A);
 
             callWithDialog(openPictureFile(), "menu_openImageFile_Click", form, EventArgs.Empty);
             Assert.True(form.imageInfo[0].usePlus4Palette);
