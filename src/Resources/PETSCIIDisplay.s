@@ -1,7 +1,8 @@
 ; PETSCIIDisplay.prg shows one 40x25 character screen on a C64.
 ; Rebuild with xa65, xa -o PETSCIIDisplay.prg PETSCIIDisplay.s
-; createPRG (src/Form1.5.cs) patches the file, the operand at file offset $2C (21 upper/graphics
-; set, 23 lower case), 1000 screen codes from offset $68 and 1000 colours from offset $450.
+; createPRG (src/Form1.PaletteAndExport.cs) patches the file, the operand at file offset $2C
+; (21 upper/graphics set, 23 lower case), 1000 screen codes from offset $68 and 1000 colours
+; from offset $450.
 ; File offset o lies at address $07FF + o.
 
         * = $07ff
