@@ -148,13 +148,13 @@ namespace C64VideoEditor
             {
                 // Index 0 of the grid bitmaps and charset lists is used for lowercase and index 1
                 // for uppercase, and highlightEnabledChars receives the same index.
-                Image im4 = highlightEnabledChars(charsetC64GridBitmaps[0], charsetList[0], 0);
-                pictureBoxC64CharSet.Image = im4;
+                Image img = highlightEnabledChars(charsetC64GridBitmaps[0], charsetList[0], 0);
+                pictureBoxC64CharSet.Image = img;
             }
             else
             {
-                Image im4 = highlightEnabledChars(charsetC64GridBitmaps[1], charsetList[1], 1);
-                pictureBoxC64CharSet.Image = im4;
+                Image img = highlightEnabledChars(charsetC64GridBitmaps[1], charsetList[1], 1);
+                pictureBoxC64CharSet.Image = img;
             }
         }
 
@@ -506,7 +506,7 @@ namespace C64VideoEditor
                 {
                     // Counts how many of the 64 pixels in this 8x8 cell map to each palette index.
                     // There are 256 slots so Plus4 indices fit as well.
-                    int[] cc = new int[256];
+                    int[] colorCounts = new int[256];
                     for (int x = 0; x < 8; x++)
                     {
                         for (int y = 0; y < 8; y++)
@@ -514,29 +514,29 @@ namespace C64VideoEditor
                             int actualX = (charX * 8 + x);
                             int actualY = (charY * 8 + y);
                             int colorIndex = c64ColorIndexArray[actualX, actualY];
-                            cc[colorIndex]++;
+                            colorCounts[colorIndex]++;
                         }
                     }
                     // Background is the starting best and the test below is strict, so another
                     // colour must appear in strictly more pixels to win a tie against it.
                     int closest = imageInfo.frameList[editingParamIndex].parameters.backgroundColorIndex;
-                    int highestCount = cc[imageInfo.frameList[editingParamIndex].parameters.backgroundColorIndex];
+                    int highestCount = colorCounts[imageInfo.frameList[editingParamIndex].parameters.backgroundColorIndex];
                     int palmax = 16;
                     if(usePlus4Palette)palmax=256;
                     for (int i = 0; i < palmax; i++)
                     {
-                        if (cc[i] > highestCount)
+                        if (colorCounts[i] > highestCount)
                         { 
-                            highestCount=cc[i];
+                            highestCount=colorCounts[i];
                             closest=i;
                         }
                     }
                     int second = closest;
-                    int sc = 0;
+                    int secondCount = 0;
                     for (int n = 0; n < 256; n++)
                     {
                         if (n != closest)
-                            if (cc[n] > sc) { second = n; sc = cc[n]; }
+                            if (colorCounts[n] > secondCount) { second = n; secondCount = colorCounts[n]; }
                     }
                     // If background is the most frequent, the cell takes the second most frequent
                     // colour. If the cell holds only background pixels, second stays equal to
@@ -561,10 +561,10 @@ namespace C64VideoEditor
                                 // Reverses the packing from findClosestPlus4Colour: the high
                                 // nibble selects the plus4Colours row and the low nibble the
                                 // column.
-                                int tt=(int)(closest/16);
-                                int pp=closest&0xf;
+                                int row=(int)(closest/16);
+                                int column=closest&0xf;
                                 
-                                setPixel(actualX,actualY,destBitmap,plus4Colours[tt][pp].c);
+                                setPixel(actualX,actualY,destBitmap,plus4Colours[row][column].c);
                             }
                         }
                     }

@@ -260,14 +260,14 @@ namespace C64VideoEditor
             selectArea(pt);
         }
 
-        private void selectArea(Point tempEndPoint)
+        private void selectArea(Point endPoint)
         {
             // Normalises a drag in any direction: start (100,50) and end (40,80) give x 40, y 50,
             // width 60, height 30.
-            int width = Math.Abs(RectStartPoint.X - tempEndPoint.X);
-            int height = Math.Abs(RectStartPoint.Y - tempEndPoint.Y);
-            int x = Math.Min(RectStartPoint.X, tempEndPoint.X);
-            int y = Math.Min(RectStartPoint.Y, tempEndPoint.Y);
+            int width = Math.Abs(RectStartPoint.X - endPoint.X);
+            int height = Math.Abs(RectStartPoint.Y - endPoint.Y);
+            int x = Math.Min(RectStartPoint.X, endPoint.X);
+            int y = Math.Min(RectStartPoint.Y, endPoint.Y);
 
             limitSelectRange(ref x, ref y, ref width, ref height);
 
@@ -426,8 +426,8 @@ namespace C64VideoEditor
                         Rectangle charDisplayRect = new Rectangle(0, 0, 8, 8);
                         Rectangle charOriginRect = new Rectangle(0, 0, 8, 8);
 
-                        float antiaiasAmout = imageInfo.frameList[editingParamIndex].parameters.antialiasAmount;
-                        antiaiasAmout /= 2;
+                        float antialiasAmount = imageInfo.frameList[editingParamIndex].parameters.antialiasAmount;
+                        antialiasAmount /= 2;
 
                         for (int y = 0; y < 25; y++) {
                             for (int x = 0; x < 40; x++) {
@@ -442,7 +442,7 @@ namespace C64VideoEditor
 
                                 SingleChar currentScreenChar = null;
                                 
-                                currentScreenChar = createCharfromC64ColorImage(imageInfo.frameList[editingParamIndex].parameters.moreCharsEnabled, 0, imageInfo, x, y, true, antiaiasAmout, 1);
+                                currentScreenChar = createCharfromC64ColorImage(imageInfo.frameList[editingParamIndex].parameters.moreCharsEnabled, 0, imageInfo, x, y, true, antialiasAmount, 1);
 
                                 bool result = checkForClearChar(currentScreenChar);
 
@@ -1014,7 +1014,7 @@ namespace C64VideoEditor
 
                 int tempY = (int)((float)y * scaleY);
 
-                byte* destRow = ptr1 + ((tempY + sourceRect.Y) * bmData1.Stride);
+                byte* srcRow = ptr1 + ((tempY + sourceRect.Y) * bmData1.Stride);
                 byte* outRow = ptr2 + (y * bmData2.Stride);
 
                 int counter2 = 0;
@@ -1028,10 +1028,10 @@ namespace C64VideoEditor
 
                     // Bytes are copied in their stored order, so the variable names don't imply
                     // the channel order.
-                    int r = destRow[tempX];
-                    int g = destRow[tempX + 1];
-                    int b = destRow[tempX + 2];
-                    int a = destRow[tempX + 3];
+                    int r = srcRow[tempX];
+                    int g = srcRow[tempX + 1];
+                    int b = srcRow[tempX + 2];
+                    int a = srcRow[tempX + 3];
 
                     int outIndex = x * pixelBytes;
                     outRow[outIndex] = (byte)r;

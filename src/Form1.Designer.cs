@@ -1521,7 +1521,7 @@ namespace C64VideoEditor
             this.textBox1.TabIndex = 159;
             this.textBox1.Text = "1";
             this.textBox1.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
-            this.textBox1.KeyUp += new System.Windows.Forms.KeyEventHandler(this.textbox1_KeyDown);
+            this.textBox1.KeyUp += new System.Windows.Forms.KeyEventHandler(this.textBox1_KeyUp);
 
             // textBox2
             this.textBox2.Location = new System.Drawing.Point(77, 302);
@@ -1530,7 +1530,7 @@ namespace C64VideoEditor
             this.textBox2.TabIndex = 165;
             this.textBox2.Text = "1";
             this.textBox2.TextChanged += new System.EventHandler(this.textBox2_TextChanged);
-            this.textBox2.KeyUp += new System.Windows.Forms.KeyEventHandler(this.textbox2_KeyDown);
+            this.textBox2.KeyUp += new System.Windows.Forms.KeyEventHandler(this.textBox2_KeyUp);
 
             // remapButton0
             this.remapButton0.FlatAppearance.BorderColor = System.Drawing.Color.Black;

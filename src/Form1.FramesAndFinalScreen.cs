@@ -18,8 +18,8 @@ namespace C64VideoEditor
             // The new frame is appended as a copy of the current one and gets the current
             // parameters. It then becomes the selected frame.
             imageInfo[editingImageIndex].addFrame(imageInfo[editingImageIndex].frameList[editingParamIndex]);
-            int q = imageInfo[editingImageIndex].frameList.Count - 1;
-            imageInfo[editingImageIndex].frameList[q].addParameters(imageInfo[editingImageIndex].frameList[editingParamIndex].parameters);
+            int newFrameIndex = imageInfo[editingImageIndex].frameList.Count - 1;
+            imageInfo[editingImageIndex].frameList[newFrameIndex].addParameters(imageInfo[editingImageIndex].frameList[editingParamIndex].parameters);
             // Maximum is raised before Value is set because a ScrollBar rejects a Value above its
             // Maximum.
             frameSelectScrollBar.Maximum = imageInfo[editingImageIndex].frameList.Count - 1;
@@ -1102,7 +1102,7 @@ namespace C64VideoEditor
 
         }
 
-        private void textbox1_KeyDown(object sender, KeyEventArgs e)
+        private void textBox1_KeyUp(object sender, KeyEventArgs e)
         {
             if (imageInfo == null)
                 return;

@@ -16,7 +16,7 @@ namespace C64VideoEditor
 {
     public partial class Form1 : Form
     {
-        private void textbox2_KeyDown(object sender, KeyEventArgs e)
+        private void textBox2_KeyUp(object sender, KeyEventArgs e)
         {
 
 
@@ -459,25 +459,25 @@ namespace C64VideoEditor
 
 
             double yPrime = yy2;
-            double cbPrime = cr2 - 128;
-            double crPrime = cb2 - 128;
+            double cbPrime = cb2 - 128;
+            double crPrime = cr2 - 128;
 
             double kR = 0.2627;
             double kB = 0.0593;
             double kG = 0.678;
 
-            double r = 1.8815;
-            double b = 1.4717;
+            double cbToBlue = 1.8815;
+            double crToRed = 1.4717;
 
 
 
-            finalRed = (yPrime + b * cbPrime);
+            finalRed = (yPrime + crToRed * crPrime);
             finalRed = (int)finalRed;
-            finalGreen = (yPrime - (kR * b / kG) * cbPrime -
-                                   (kB * r / kG) * crPrime);
+            finalGreen = (yPrime - (kR * crToRed / kG) * crPrime -
+                                   (kB * cbToBlue / kG) * cbPrime);
             finalGreen = (int)finalGreen;
 
-            finalBlue = (yPrime + r * crPrime);
+            finalBlue = (yPrime + cbToBlue * cbPrime);
             finalBlue = (int)finalBlue;
 
             // The results are truncated to int, then clamped so Color.FromArgb gets 0-255.

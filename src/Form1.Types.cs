@@ -226,12 +226,12 @@ namespace C64VideoEditor
 			/// All three must be non-null. The new frame keeps default parameters, and its
 			/// charScreenImage and colorsImage stay null.
 			/// </summary>
-			public void addFrame( ImageInfoFrame sourceParams)
+			public void addFrame( ImageInfoFrame sourceFrame)
             {
 				ImageInfoFrame n = new ImageInfoFrame();
-				n.c64Image = (Image)sourceParams.c64Image.Clone();
-				n.greyScaleImage = (Image)sourceParams.greyScaleImage.Clone();
-				n.selectedImage = (Image)sourceParams.selectedImage.Clone();
+				n.c64Image = (Image)sourceFrame.c64Image.Clone();
+				n.greyScaleImage = (Image)sourceFrame.greyScaleImage.Clone();
+				n.selectedImage = (Image)sourceFrame.selectedImage.Clone();
 
 				frameList.Add(n);
             }

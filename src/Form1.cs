@@ -55,7 +55,7 @@ namespace C64VideoEditor
         public int editingImageIndex = 0;
         readonly Assembly thisExe;
         readonly string[] resNames;
-        private Stream file3;
+        private Stream helpFile;
         public bool locked = false;
         int forceSelect;
         private Point RectStartPoint;
@@ -435,11 +435,11 @@ namespace C64VideoEditor
                 Assembly thisExe;
                 thisExe = System.Reflection.Assembly.GetExecutingAssembly();
                 // Uses the first embedded resource whose name contains ".pdf".
-                file3 = thisExe.GetManifestResourceStream(getFileFromEmbedded(embeddedFiles, ".pdf")); 
-                Byte[] bp = new Byte[file3.Length];
+                helpFile = thisExe.GetManifestResourceStream(getFileFromEmbedded(embeddedFiles, ".pdf")); 
+                Byte[] bp = new Byte[helpFile.Length];
 
-                file3.Read(bp, 0, (int)file3.Length);
-                file3.Dispose();
+                helpFile.Read(bp, 0, (int)helpFile.Length);
+                helpFile.Dispose();
 
                 File.WriteAllBytes("_tempHelp.pdf", bp);
                 helpFullPath = Path.GetFullPath("_tempHelp.pdf");

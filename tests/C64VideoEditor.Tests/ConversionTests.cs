@@ -71,11 +71,11 @@ namespace C64VideoEditor.Tests
             openPicture(320, 200, new Rectangle(83, 83, 2, 2), white);
             TextBox alias = get<TextBox>("textBox1");
             alias.Text = "0";
-            call("textbox1_KeyDown", alias, new KeyEventArgs(Keys.D0));
+            call("textBox1_KeyUp", alias, new KeyEventArgs(Keys.D0));
             int sharp = current.charIndexArray[10][10];
 
             alias.Text = "1.7";
-            call("textbox1_KeyDown", alias, new KeyEventArgs(Keys.D7));
+            call("textBox1_KeyUp", alias, new KeyEventArgs(Keys.D7));
 
             Assert.Equal(10000, get<TrackBar>("trackBar2").Value);
             Assert.Equal(1.7f, current.antialiasAmount);
@@ -88,7 +88,7 @@ namespace C64VideoEditor.Tests
             openPicture(320, 200, new Rectangle(0, 0, 320, 200), white);
             TextBox brightness = get<TextBox>("textBox2");
             brightness.Text = "0.5";
-            call("textbox2_KeyDown", brightness, new KeyEventArgs(Keys.D5));
+            call("textBox2_KeyUp", brightness, new KeyEventArgs(Keys.D5));
             Assert.Equal(0.25f, current.brightness);
             Assert.Equal(5000, get<TrackBar>("trackBarBrightness").Value);
             Assert.Equal(160, current.charIndexArray[20][12]);
