@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using C64VideoEditor;
 
 namespace C64VideoEditor
 {
@@ -83,8 +82,6 @@ namespace C64VideoEditor
         {
             if (e.NewValue != e.OldValue)
             {
-                ScrollBar sender2 = (ScrollBar)sender;
-                int val = e.NewValue;
                 // Save the frame being edited on the old image before switching, then restore the
                 // new image's remembered frame. Swapping these two lines would store the frame
                 // index on the wrong image.
@@ -180,12 +177,11 @@ namespace C64VideoEditor
                 lastUpperLower = upperLower;
             }
             // Drawing goes onto a clone, so the cached grid bitmap stays unmarked between calls.
-            Image retVal = (Bitmap)image.Clone();
+            Image retVal = (Image)image.Clone();
             Graphics graphics = Graphics.FromImage(retVal);
             Brush brushHighlight = new SolidBrush(Color.FromArgb(100, 255, 0, 0));
             Brush brushSelect = new SolidBrush(Color.White);
             Brush brushUnder = new SolidBrush(Color.LightCyan);
-            Pen pen = new Pen(Brushes.Red);
             // The character grid is 16x16 for 256 characters, so each cell is a sixteenth of the
             // image. For example on a 256x256 image, character 37 sits at cell (5,2), 16 pixels
             // square.
@@ -240,7 +236,6 @@ namespace C64VideoEditor
             brushHighlight.Dispose();
             brushSelect.Dispose();
             brushUnder.Dispose();
-            pen.Dispose();
             return retVal;
         }
 
@@ -561,7 +556,7 @@ namespace C64VideoEditor
                                 // Reverses the packing from findClosestPlus4Colour: the high
                                 // nibble selects the plus4Colours row and the low nibble the
                                 // column.
-                                int row=(int)(closest/16);
+                                int row=closest/16;
                                 int column=closest&0xf;
                                 
                                 setPixel(actualX,actualY,destBitmap,plus4Colours[row][column].c);
@@ -676,10 +671,9 @@ namespace C64VideoEditor
         }
 
         public void UI_setBrightness(float brightness) {
-            float val = brightness;
-            float v=convertBrightnessToSlider(val); 
-            trackBarBrightness.Value = (int)(v);
-            textBox2.Text = ((v/10000f)).ToString();
+            float v=convertBrightnessToSlider(brightness); 
+            trackBarBrightness.Value = (int)v;
+            textBox2.Text = (v/10000f).ToString();
         }
 
 

@@ -22,7 +22,7 @@ namespace C64VideoEditor
         /// </summary>
         public static Image resizeImage(Image imgToResize, int width, int height, float scale)
         {
-            width = (int)((float)width * scale);
+            width = (int)(width * scale);
             height = 200;
             Size size = new Size(width, height);
             return new Bitmap(imgToResize, size);
@@ -65,8 +65,8 @@ namespace C64VideoEditor
 
             byte[] imageByteArray = new byte[colourBase + charBase + 5];
 
-            imageByteArray[0] = (byte)40;
-            imageByteArray[1] = (byte)25;
+            imageByteArray[0] = 40;
+            imageByteArray[1] = 25;
 
             int getIndex;
 
@@ -134,8 +134,8 @@ namespace C64VideoEditor
             // inverse, so lower case writes 1.
             newByteArray[newArrayIndex++] = (byte)(1-byteArray[4]);
             // Background is written before border here, the reverse of the export buffer's order.
-            newByteArray[newArrayIndex++] = (byte)(byteArray[3]);
-            newByteArray[newArrayIndex++] = (byte)(byteArray[2]);
+            newByteArray[newArrayIndex++] = byteArray[3];
+            newByteArray[newArrayIndex++] = byteArray[2];
 
             // Write charIndexArray.
             for (int y = 0; y < 25; y++)
@@ -150,7 +150,7 @@ namespace C64VideoEditor
             // Write colours.
             for (int i = 0; i < 1000; i+=2)
             {
-                int combined = (byteArray[1005 + i]);
+                int combined = byteArray[1005 + i];
                 int value2 = byteArray[1005 + i + 1];
 
                 value2 <<= 4;
@@ -222,9 +222,6 @@ namespace C64VideoEditor
                 return;
             }
             menusOpen = 0;
-            int x = e.Location.X;
-
-            int y = e.Location.Y;
 
             Rectangle newRect = new Rectangle(0, 0, 0, 0);
             // An empty selection marks the start of a gesture. Move and up test Width != 0 to tell
@@ -256,8 +253,7 @@ namespace C64VideoEditor
                 }
             }
 
-            Point pt = e.Location;
-            selectArea(pt);
+            selectArea(e.Location);
         }
 
         private void selectArea(Point endPoint)
@@ -324,8 +320,7 @@ namespace C64VideoEditor
                 {
                     using (Graphics g = Graphics.FromImage(destBitmap))
                     {
-                        Bitmap charSetBitmap = (Bitmap)c64CharSet;
-                        g.DrawImage(charSetBitmap, destRegion, x, y, 8, 8, GraphicsUnit.Pixel, ia);
+                        g.DrawImage(c64CharSet, destRegion, x, y, 8, 8, GraphicsUnit.Pixel, ia);
                     }
                 }
                 ));
@@ -440,9 +435,7 @@ namespace C64VideoEditor
                                 charDisplayRect.X = displayAtX * 8;
                                 charDisplayRect.Y = displayAtY * 8;
 
-                                SingleChar currentScreenChar = null;
-                                
-                                currentScreenChar = createCharfromC64ColorImage(imageInfo.frameList[editingParamIndex].parameters.moreCharsEnabled, 0, imageInfo, x, y, true, antialiasAmount, 1);
+                                SingleChar currentScreenChar = createCharfromC64ColorImage(imageInfo.frameList[editingParamIndex].parameters.moreCharsEnabled, 0, imageInfo, x, y, true, antialiasAmount, 1);
 
                                 bool result = checkForClearChar(currentScreenChar);
 
@@ -584,7 +577,7 @@ namespace C64VideoEditor
                         newAlpha = 0;
                     }
 
-                    newCol = Color.FromArgb(newAlpha, (int)newCol.R, (int)newCol.G, (int)newCol.B);
+                    newCol = Color.FromArgb(newAlpha, newCol.R, newCol.G, newCol.B);
 
                     setPixelA(x, y, fiaDest, newCol);
                 }
@@ -655,7 +648,7 @@ namespace C64VideoEditor
                     }
 
                     // Look up (and store) the colour in the c64 colour range. Allows faster talk back and user interaction.
-                    newCol = Color.FromArgb((int)((byte)tempR), (int)((byte)tempG), (int)((byte)tempB));
+                    newCol = Color.FromArgb((byte)tempR, (byte)tempG, (byte)tempB);
                     int closest = findClosestColour(newCol);
                     c64ColorIndexArray[x, y] = closest;
 
@@ -743,7 +736,7 @@ namespace C64VideoEditor
             G = limit(G, 0, 255);
             B = limit(B, 0, 255);
 
-            outColor = Color.FromArgb((int)(byte)R, (int)(byte) G, (int)(byte)B);
+            outColor = Color.FromArgb((byte)R, (byte)G, (byte)B);
 
         }
 
@@ -781,8 +774,7 @@ namespace C64VideoEditor
             fia.bytesPerPixel = Bitmap.GetPixelFormatSize(bitmap.PixelFormat) / 8;
             fia.widthInBytes = fia.sourceBitmapData.Width * fia.bytesPerPixel;
 
-            Color newCol;
-            newCol = new Color();
+            Color newCol = new Color();
             ditherBuffer = new int[bitmap.Height][];
 
             for (int y = 0; y < bitmap.Height; y++)
@@ -792,8 +784,7 @@ namespace C64VideoEditor
                 for (int x = 0; x < bitmap.Width; x++)
                 {
                     getPixel(x, y, fia, ref newCol);
-                    int bn = newCol.R;
-                    ditherBuffer[y][x] = bn;
+                    ditherBuffer[y][x] = newCol.R;
                 }
             }
 
@@ -996,32 +987,25 @@ namespace C64VideoEditor
 
             int pixelBytes = Bitmap.GetPixelFormatSize(originalBitmap.PixelFormat) / 8;
 
-            int height = bmData1.Height;
-            int width = bmData1.Width;
-
             byte* ptr1 = (byte*)bmData1.Scan0;
             byte* ptr2 = (byte*)bmData2.Scan0;
 
-            int counter1 = 0;
-
             // Scaling 160 source pixels to 320 gives 0.5, so destination x = 5 samples source x =
             // 2 (plus sourceRect.X).
-            float scaleX = (float)sourceRect.Width / (float)destSize.Width;
-            float scaleY = (float)sourceRect.Height / (float)destSize.Height;
+            float scaleX = (float)sourceRect.Width / destSize.Width;
+            float scaleY = (float)sourceRect.Height / destSize.Height;
 
             for (int y = 0; y < destSize.Height; y++)
             {
 
-                int tempY = (int)((float)y * scaleY);
+                int tempY = (int)(y * scaleY);
 
                 byte* srcRow = ptr1 + ((tempY + sourceRect.Y) * bmData1.Stride);
                 byte* outRow = ptr2 + (y * bmData2.Stride);
 
-                int counter2 = 0;
-
                 for (int x = 0; x < destSize.Width; x++)
                 {
-                    int tempX = (int)((float)x * scaleX);
+                    int tempX = (int)(x * scaleX);
 
                     tempX += sourceRect.X;
                     tempX *= pixelBytes;
@@ -1041,11 +1025,7 @@ namespace C64VideoEditor
                     {
                         outRow[outIndex + 3] = (byte)a;
                     }
-                    counter2++;
                 }
-
-
-                counter1++;
             }
 
 
@@ -1083,8 +1063,8 @@ namespace C64VideoEditor
 
             // Stretching an 80-wide source region over 320 gives 0.25, so destination x = 10
             // samples sourceRect.X + 2.
-            float divX = (float)sourceRect.Width / (float)destRect.Width;
-            float divY = (float)sourceRect.Height / (float)destRect.Height;
+            float divX = (float)sourceRect.Width / destRect.Width;
+            float divY = (float)sourceRect.Height / destRect.Height;
 
             for (int y = 0; y < destRect.Height; y+=stepDivideBy)
             {
@@ -1185,8 +1165,6 @@ namespace C64VideoEditor
 
                 // forceSelect counts paints that skip the selection overlay, one per paint.
                 if (forceSelect == 0) {
-                    Rectangle selectRegion = imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.selectRegion;
-
                     if (imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.selectRegion.Width > 0) {
                         if (imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.selectRegion.Height > 0)  {
                             e.Graphics.FillRectangle(selectionBrush, imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.selectRegion);

@@ -123,8 +123,7 @@ namespace C64VideoEditor
             if (userInput == false || imageInfo == null)
                 return;
 
-            int prevIndex = frameSelectScrollBar.Value;
-            showFrame(prevIndex);
+            showFrame(frameSelectScrollBar.Value);
 
         }
 
@@ -140,7 +139,7 @@ namespace C64VideoEditor
             displayPETSCIIFrame(imageInfo[editingImageIndex].frameList[editingParamIndex].charScreenImage);
 
 
-            pictureBoxGreyScale.Image = imageInfo[editingImageIndex].frameList[editingParamIndex].greyScaleImage; ;
+            pictureBoxGreyScale.Image = imageInfo[editingImageIndex].frameList[editingParamIndex].greyScaleImage;
             pictureBoxColors.Image = imageInfo[editingImageIndex].frameList[editingParamIndex].colorsImage;
             // The final screen is seeded from the converted frame only when it is empty or a
             // redraw is forced. Otherwise hand edits are kept and only redrawn in the frame's
@@ -334,7 +333,7 @@ namespace C64VideoEditor
             graph.Dispose();
             brush.Dispose();
 
-            return (Image)im;
+            return im;
         }
 
         private void finalPicture_MouseDown(object sender, MouseEventArgs e)
@@ -414,7 +413,7 @@ namespace C64VideoEditor
             // im is the same bitmap object as finalImage, not a copy, so the cell edit lands in
             // finalImage itself. The white cursor is then drawn on a clone, so finalImage never
             // holds a cursor outline.
-            Image im = (Bitmap)finalImage;
+            Image im = finalImage;
 
             int c = finalImageInfo.json.charIndexArray[x][y];
             int color = finalImageInfo.json.charColorIndexArray[x][y];
@@ -668,14 +667,14 @@ namespace C64VideoEditor
                         return;
                     }
                 }
-                charToDraw = Convert.ToInt32(c);
+                charToDraw = c;
 
                 Image img;
 
                 img = highlightEnabledChars(charsetC64GridBitmaps[charsetIndex], charsetList[charsetIndex], charsetIndex);
                 pictureBoxC64CharSet.Image = img;
 
-                img = (Bitmap)finalImage;
+                img = finalImage;
                 int color = (int)selectedC64ColourButton.Tag;
                 modifyFinalImageChar(img, charToDraw, color, finalCursorX, finalCursorY);
 
@@ -716,8 +715,8 @@ namespace C64VideoEditor
 
             // The picture box and finalImage get separate clones, so neither shares a bitmap with
             // the frame's char screen image.
-            finalPictureBox.Image = (Image)((Bitmap)image).Clone(); ;
-            finalImage = (Bitmap)((Bitmap)image).Clone();
+            finalPictureBox.Image = (Image)image.Clone();
+            finalImage = (Image)image.Clone();
 
 
         }
@@ -755,14 +754,14 @@ namespace C64VideoEditor
             // These restore both previews without the trace and edit cursors.
             CharScreenPicture.Invoke((MethodInvoker)delegate
             {
-                Image photo = (Image)((Image)imageInfo[editingImageIndex].frameList[editingParamIndex].charScreenImage).Clone();
+                Image photo = (Image)imageInfo[editingImageIndex].frameList[editingParamIndex].charScreenImage.Clone();
                 CharScreenPicture.Image = photo;
             });
 
 
             finalPictureBox.Invoke((MethodInvoker)delegate
             {
-                Image photo = (Image)((Image)finalImage).Clone();
+                Image photo = (Image)finalImage.Clone();
                 finalPictureBox.Image = photo;
             });
 

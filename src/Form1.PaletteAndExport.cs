@@ -32,7 +32,7 @@ namespace C64VideoEditor
                 // make sure the userInput is clamped 0-1
                 if (parsedBright < 0) parsedBright = 0;
                 if (parsedBright > 1) parsedBright = 1;
-                trackBarBrightness.Value = (int)((parsedBright) * 10000);
+                trackBarBrightness.Value = (int)(parsedBright * 10000);
 
                 // The box takes a linear 0-1 value, but the parameter stores its square. Typing
                 // 0.5 puts 5000 on the track bar and stores 0.25.
@@ -66,7 +66,7 @@ namespace C64VideoEditor
                 // parsedBright is reused here, so the parameter must be stored before this
                 // scaling. The 0-2 range maps to track bar values 0-10000.
                 parsedBright = parsedBright * 5000;
-                trackBarBright2.Value = (int)(parsedBright);
+                trackBarBright2.Value = (int)parsedBright;
 
                 // force update 
                 if (imageInfo != null)
@@ -276,11 +276,9 @@ namespace C64VideoEditor
             for (int i = 0; i < 16; i++)
             {
 
-                Color col = new Color();
-                // The palette components must lie within 0-255, or Color.FromArgb throws.
-                col = Color.FromArgb((int)p.paletteTargetColoursR[i],
-                    (int)p.paletteTargetColoursG[i],
-                    (int)p.paletteTargetColoursB[i]);
+                Color col = Color.FromArgb(p.paletteTargetColoursR[i],
+                    p.paletteTargetColoursG[i],
+                    p.paletteTargetColoursB[i]);
                 colorCheckButtons[i].BackColor = col;
 
             }
@@ -552,8 +550,7 @@ namespace C64VideoEditor
                     {
                         using (var fs = File.Create(saveFileDialog.FileName))
                         {
-                            int count = petsciiPRGData.Length;
-                            fs.Write(petsciiPRGData, 0, count);
+                            fs.Write(petsciiPRGData, 0, petsciiPRGData.Length);
                             fs.Close();
                         }
                     }
@@ -697,7 +694,7 @@ namespace C64VideoEditor
                     outStr += finalImageInfo.json.charIndexArray[x][y] + ",";
                 }
 
-                outStr += "\n"; ;
+                outStr += "\n";
             }
             for (int y = 0; y < 25; y++)
             {
@@ -716,19 +713,19 @@ namespace C64VideoEditor
 
                         // Plus/4 colour bytes have their nibbles swapped, e.g. 0x3A (58) becomes
                         // 0xA3 (163).
-                        col = ((col & 0x0f) << 4) | ((col) >> 4);
+                        col = ((col & 0x0f) << 4) | (col >> 4);
 
                         outStr += col + ",";
                     }
                 }
 
-                outStr += "\n"; ;
+                outStr += "\n";
             }
             // remove the last ","
             outStr = outStr.Remove(outStr.Length - 2, 2);
             // The Remove above took off the final comma and its newline, so the newline is put
             // back before the closing brace.
-            outStr += "\n"; ;
+            outStr += "\n";
             outStr += "};\n";
             // The META line gives columns, rows, platform and charset case.
             outStr += "// META: 40 25 ";
@@ -747,7 +744,7 @@ namespace C64VideoEditor
             {
                 outStr += "lower";
             }
-            outStr += "\n"; ;
+            outStr += "\n";
 
             return outStr;
         }

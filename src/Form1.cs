@@ -13,7 +13,6 @@ using System.Drawing.Drawing2D;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Runtime.CompilerServices;
-using static C64VideoEditor.Form1;
 
 
 namespace C64VideoEditor
@@ -431,11 +430,8 @@ namespace C64VideoEditor
 
 
 
-                String[] embeddedFiles = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceNames();
-                Assembly thisExe;
-                thisExe = System.Reflection.Assembly.GetExecutingAssembly();
                 // Uses the first embedded resource whose name contains ".pdf".
-                helpFile = thisExe.GetManifestResourceStream(getFileFromEmbedded(embeddedFiles, ".pdf")); 
+                helpFile = thisExe.GetManifestResourceStream(getFileFromEmbedded(resNames, ".pdf")); 
                 Byte[] bp = new Byte[helpFile.Length];
 
                 helpFile.Read(bp, 0, (int)helpFile.Length);
@@ -655,10 +651,7 @@ namespace C64VideoEditor
         {
             //copy bigger frame into a clean smaller one
 
-            Bitmap bm2 = new Bitmap(320, 200);
-
-
-            bm2 =  convertBitmapAndScale((Bitmap)imageInfo.image, imageInfo.frameList[editingParamIndex].parameters.selectRegion, new Size(320, 200));
+            Bitmap bm2 = convertBitmapAndScale((Bitmap)imageInfo.image, imageInfo.frameList[editingParamIndex].parameters.selectRegion, new Size(320, 200));
 
             resizeImage(imageInfo, bm2);
 
@@ -687,7 +680,6 @@ namespace C64VideoEditor
 
         public void setPictureImages(ImageInfo imageInfo)
         {
-            this.selectImagePictureBox.Image = new Bitmap(128, 128, PixelFormat.Format24bppRgb);
             selectImagePictureBox.Image = imageInfo.image;
             pictureBoxGreyScale.Image = imageInfo.frameList[editingParamIndex].greyScaleImage;
             pictureBoxColors.Image = imageInfo.frameList[editingParamIndex].colorsImage;
@@ -840,8 +832,8 @@ namespace C64VideoEditor
         /// </summary>
         public static Bitmap ResizeImage(Image image, int width, int height, float scaleX, float scaleY)
         {
-            float nWidth = (float)width * scaleX;
-            float nHeight = (float)height * scaleY;
+            float nWidth = width * scaleX;
+            float nHeight = height * scaleY;
             nWidth = (int)Math.Round(nWidth);
             nHeight = (int)Math.Round(nHeight);
             width = (int)nWidth;

@@ -68,7 +68,7 @@ namespace C64VideoEditor
 						this.ir += data;
 					}
 
-					if (j <= xc)
+					if (j <= yc)
 					{
 						this.iu += data;
 					}

@@ -49,10 +49,9 @@ namespace C64VideoEditor
 				for (int i = 0; i < 8; i++)
                 {
 					Form1.getPixel(imageXPos + i, imageYPos + j, fastImageAccess, ref color);
-					int R = color.R;
 					// Only the red channel is kept, so the image is expected to be grey, with R =
 					// G = B.
-					greyScaleData[i, j] = (byte)R;
+					greyScaleData[i, j] = color.R;
 				}
             }
 			// The antialiased data must exist before compute, which reads only antialiasedData.
