@@ -68,13 +68,9 @@ namespace C64VideoEditor
             imageByteArray[0] = 40;
             imageByteArray[1] = 25;
 
-            int getIndex;
-
             // The button Tags must hold boxed ints; any other type throws on unboxing.
-            getIndex = (int)buttonBorder.Tag;
-            imageByteArray[2] = (byte)(getIndex); // Border.
-            getIndex = (int)buttonBackgroundColour.Tag;
-            imageByteArray[3] = (byte)(getIndex); // Background colour
+            imageByteArray[2] = (byte)(int)buttonBorder.Tag; // Border.
+            imageByteArray[3] = (byte)(int)buttonBackgroundColour.Tag; // Background colour
 
             if (imageInfo != null && imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.useLowerCaseFlag)
             {

@@ -447,7 +447,7 @@ namespace C64VideoEditor
         {
             // ycbcr is 0->1 so convert to 8bit
 
-            double yy2 = y * 255;
+            double yPrime = y * 255;
             double cb2 = cb * 255;
             double cr2 = cr * 255;
 
@@ -456,7 +456,6 @@ namespace C64VideoEditor
                 finalBlue;
 
 
-            double yPrime = yy2;
             double cbPrime = cb2 - 128;
             double crPrime = cr2 - 128;
 
