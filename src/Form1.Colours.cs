@@ -350,7 +350,7 @@ namespace C64VideoEditor
                     double blue = c2.B - c.B;
                     double green = c2.G - c.G;
                     double red = c2.R - c.R;
-                    if (imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.HSVToRGBFlag)
+                    if ((InvokeRequired ? currentPETSCIIInfo : imageInfo[editingImageIndex]).frameList[editingParamIndex].parameters.HSVToRGBFlag)
                     {
                         red = converted.v1 - testv.v1;
                         green = converted.v2 - testv.v2;
@@ -392,8 +392,10 @@ namespace C64VideoEditor
                 double green = c2.G - c.G;
                 double red = c2.R - c.R;
                 // With the HSV flag set, distance is taken in HSV space. Hue spans 0-360 while
-                // saturation and value span 0-100, so hue differences weigh most.
-                if (imageInfo[editingImageIndex].frameList[editingParamIndex].parameters.HSVToRGBFlag)
+                // saturation and value span 0-100, so hue differences weigh most. The worker reads
+                // the flag of the image it holds, which stays when images are deleted meanwhile;
+                // a conversion run on the UI thread reads the selected image's.
+                if ((InvokeRequired ? currentPETSCIIInfo : imageInfo[editingImageIndex]).frameList[editingParamIndex].parameters.HSVToRGBFlag)
                 {
                         red=converted.v1-testv.v1;
                         green=converted.v2-testv.v2;

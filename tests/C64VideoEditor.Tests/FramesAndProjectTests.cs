@@ -38,7 +38,7 @@ namespace C64VideoEditor.Tests
         [Fact]
         public void imagesAreAddedVisitedAndDeleted()
         {
-            openPicture(320, 200, new Rectangle(0, 0, 320, 200), white);
+            string picture = openPicture(320, 200, new Rectangle(0, 0, 320, 200), white);
             callWithDialog(openPictureFile(), "addImageToolStripMenuItem_Click_1", form, EventArgs.Empty);
             Assert.Equal(3, form.imageInfo.Count);
             Assert.Equal("Image:3/3", get<Label>("imageNumber").Text);
@@ -68,6 +68,13 @@ namespace C64VideoEditor.Tests
             call("frameSelect_Scroll", form, new ScrollEventArgs(ScrollEventType.ThumbPosition, 0, 0));
             callWithDialog(Path.Combine(folder, "empty.prg"), "exportAsC64PRGToolStripMenuItem_Click", form, EventArgs.Empty);
             Assert.Equal(21, File.ReadAllBytes(Path.Combine(folder, "empty.prg"))[0x2C]);
+
+            // A picture opened into the empty list and deleted at once leaves its conversion
+            // matching colours with no images.
+            form.loadImageFileFromDiskOrEmbedded(picture, true);
+            form.deleteCurrentImage();
+            pump();
+            Assert.Null(form.imageInfo);
             call("experimentalPLUS4PaletteToggleToolStripMenuItem_Click", form, EventArgs.Empty);
             Assert.True(form.usePlus4Palette);
             get<RadioButton>("typeButton").Checked = true;
